@@ -1,0 +1,19 @@
+namespace xLib
+{
+    /// <summary>
+    /// Has the same ShowLeaderboardUI and ShowAchievementsUI signatures as MnPlayService.
+    /// </summary>
+    public class MnGameCenter : Singleton<MnGameCenter>
+    {
+        #region METHOD
+
+        public void ShowLeaderboardUI(string id)
+        {
+        }
+
+        public void ShowAchievementsUI(string id)
+        {
+        }
+        #endregion
+    }
+}

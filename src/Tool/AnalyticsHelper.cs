@@ -1,0 +1,22 @@
+using UnityEngine;
+
+namespace xLib.Tool
+{
+    public class AnalyticsHelper : MonoBehaviour
+    {
+        public void LogScreen(string screenName)
+        {
+            Singleton<MnAnalytics>.ins.LogScreen(screenName);
+        }
+
+        public void LogEvent(string eventName, string parameterName, string parameterValue)
+        {
+            Singleton<MnAnalytics>.ins.LogEvent(eventName, parameterName, parameterValue);
+        }
+
+        public void LogEvent(string eventName, string parameterName, int parameterValue)
+        {
+            Singleton<MnAnalytics>.ins.LogEvent(eventName, parameterName, parameterValue);
+        }
+    }
+}

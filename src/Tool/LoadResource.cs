@@ -1,0 +1,23 @@
+using UnityEngine;
+using xLib.IndexResource;
+
+namespace xLib.Tool
+{
+    public class LoadResource : MonoBehaviour
+    {
+        public string[] paths;
+
+        public void Work()
+        {
+            // Frees unreferenced assets first, then loads every asset under each Resources path.
+            Resources.UnloadUnusedAssets();
+            for (int i = 0; i < paths.Length; i++)
+            {
+                var x = Resources.LoadAll(paths[i]);
+                Debug.Log("Loaded " + paths[i] + ": " + x.Length);
+            }
+        }
+
+    }
+
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+using UnityEngine.Events;
+
+namespace xLib.Tool
+{
+    [AddComponentMenu("xLib/Tool/EventHelper/OnEvent")]
+    public class OnEvent : MonoBehaviour
+    {
+        public UnityEvent onEvent;
+
+        public void Work()
+        {
+            onEvent.Invoke();
+        }
+    }
+}
