@@ -1,7 +1,7 @@
 using UnityEngine;
 using System;
 
-namespace xLib
+namespace xLib.Tool.Transforms
 {
     /// <summary>
     /// Derives velocity and acceleration from position changes each fixed step, so it works without

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System;
 
-namespace xLib
+namespace xLib.Tool.Transforms
 {
     /// <summary>
     /// Stores the starting local position, rotation and scale so later offsets are applied relative

@@ -1,5 +1,4 @@
 using UnityEngine;
-using xLib.IndexResource;
 
 namespace xLib.Tool
 {

@@ -1,13 +1,10 @@
 using UnityEngine;
 using UnityEngine.UI;
 using xLib;
-using xLib.Ads;
 using xLib.EventPointer;
 using xLib.Save;
-using xLib.Save.SaveName;
 using xLib.Tool;
 using xLib.Tool.Transforms;
-using xLib.xSystem.xButton;
 
 namespace xLib.Tool.Button
 {
