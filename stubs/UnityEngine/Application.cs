@@ -64,7 +64,7 @@ namespace UnityEngine
         public static float timeScale { get; set; } = 1f;
         public static float fixedDeltaTime { get; set; } = 0.02f;
         public static float unscaledDeltaTime { get; private set; }
-        public static float deltaTime { get { return inFixedStep ? fixedDeltaTime * timeScale : frameDelta; } }
+        public static float deltaTime { get { return inFixedStep ? fixedDeltaTime : frameDelta; } }
         public static float smoothDeltaTime { get { return frameDelta; } }
         public static float time { get { return (float)now; } }
         public static float realtimeSinceStartup { get { return (float)unscaledNow; } }

@@ -173,15 +173,15 @@ namespace UnityEngine
             foreach (var child in go.transform.children.ToArray()) Activate(child.gameObject);
         }
 
-        static void Deactivate(GameObject go)
+        static void Deactivate(GameObject go, bool root = true)
         {
-            if (!go.activeSelf) return;
+            if (!root && !go.activeSelf) return;
             foreach (var mb in go.components.OfType<MonoBehaviour>().ToArray())
             {
                 routines.RemoveAll(r => r.owner == mb);
                 if (mb.enableCalled) SetEnabled(mb, false);
             }
-            foreach (var child in go.transform.children.ToArray()) Deactivate(child.gameObject);
+            foreach (var child in go.transform.children.ToArray()) Deactivate(child.gameObject, false);
         }
 
         internal static void DestroyNow(Object obj)
