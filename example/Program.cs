@@ -33,6 +33,8 @@ static class Program
         Debug.Log("Popup: " + popup.window.activeSelf + " " + popup.textHeaderWindow.text + ": " + popup.textInfoWindow.text);
         popup.CloseWindow();
 
+        Match.Play();
+
         MnLoader.onLevelLoadFinishLate += () => Debug.Log("Loaded: " + SceneManager.GetActiveScene().name);
         loadLevel.Load("Level");
         EngineHost.Step(3);
@@ -68,6 +70,7 @@ static class Program
         textCash.gameObject.AddComponent<OnPlayerCash>().eventString.AddListener(value => textCash.text = value);
         loadLevel = canvas.AddComponent<LoadLevel>();
         canvas.AddComponent<AnalyticsHelper>();
+        Match.Build();
     }
 
     static T Add<T>(GameObject parent) where T : Component

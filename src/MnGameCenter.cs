@@ -9,10 +9,12 @@ namespace xLib
 
         public void ShowLeaderboardUI(string id)
         {
+            UnityEngine.Social.ShowLeaderboardUI();
         }
 
         public void ShowAchievementsUI(string id)
         {
+            UnityEngine.Social.ShowAchievementsUI();
         }
         #endregion
     }

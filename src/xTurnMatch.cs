@@ -9,6 +9,7 @@ namespace xLib
         /// </summary>
         public void LeaveMatch()
         {
+            MnTurnMatch.LeaveMatch();
         }
     }
 }

@@ -60,6 +60,8 @@ namespace xLib.Multi
                 image.sprite = MnAtlas.GetSprite( "DefaultPhoto-1" );
                 return;
             }
+
+            participant.Player.LoadImage( OnImageLoaded );
         }
 
         void OnImageLoaded( bool success )

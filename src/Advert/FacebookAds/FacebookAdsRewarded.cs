@@ -8,15 +8,26 @@ namespace xLib.Advert.FacebookAds
 	/// </summary>
 	public class FacebookAdsRewarded : AdvertBase
 	{
+		RewardedVideoAd advert;
+
 		protected override void Register(bool value)
 		{
 			if (value)
 			{
-				
+				advert = new RewardedVideoAd(idPlatform);
+				advert.Register(gameObject);
+				advert.RewardedVideoAdDidLoad += OnLoad;
+				advert.RewardedVideoAdDidFailWithError += OnLoadFail;
+				advert.RewardedVideoAdDidClose += OnClose;
+				advert.RewardedVideoAdComplete += OnReward;
 			}
 			else
 			{
-				
+				advert.RewardedVideoAdDidLoad -= OnLoad;
+				advert.RewardedVideoAdDidFailWithError -= OnLoadFail;
+				advert.RewardedVideoAdDidClose -= OnClose;
+				advert.RewardedVideoAdComplete -= OnReward;
+				advert.Dispose();
 			}
 		}
 
@@ -25,7 +36,7 @@ namespace xLib.Advert.FacebookAds
 			SetLoadedBase(true);
 		}
 
-		private void OnLoadFail()
+		private void OnLoadFail(string error)
 		{
 			OnLoadFailBase();
 		}
@@ -43,12 +54,12 @@ namespace xLib.Advert.FacebookAds
 		#region Controls Handlers
 		protected override void Load()
 		{
-			
+			advert.LoadAd();
 		}
 
 		protected override void Show()
 		{
-			
+			advert.Show();
 		}
 		#endregion
 	}

@@ -12,6 +12,8 @@ namespace xLib.Google.PlayGames.MultiTurn
         public void OnClick()
         {
             Singleton<MnTurnMatch>.ins.variant = variant;
+            Singleton<MnTurnMatch>.ins.minOpponent = minOpponent;
+            Singleton<MnTurnMatch>.ins.maxOpponent = maxOpponent;
             MnTurnMatch.CreateNewMatch();
         }
     }

@@ -1,0 +1,77 @@
+// Stand-in for the engine's Social API (UnityEngine.Social, UnityEngine.SocialPlatforms), written from its callers
+// in src/ (MnSocial, MnGameCenter) and from PlayGamesPlatform, which makes itself the active platform. Until a
+// platform is activated, the engine's own local platform is active: its user is this machine's user.
+using System;
+
+namespace UnityEngine.SocialPlatforms
+{
+    public interface IUserProfile
+    {
+        string userName { get; }
+        Texture2D image { get; }
+    }
+
+    public interface ILocalUser : IUserProfile
+    {
+        void Authenticate(Action<bool> callback);
+    }
+
+    public interface ISocialPlatform
+    {
+        ILocalUser localUser { get; }
+        void ShowLeaderboardUI();
+        void ShowAchievementsUI();
+    }
+
+    /// <summary>The engine's local platform; signing in always succeeds, as the machine's user (who has no photo).</summary>
+    public class Local : ISocialPlatform
+    {
+        private readonly LocalUser user = new LocalUser();
+
+        /// <summary>HOST: the UI opened last, "leaderboard" or "achievements"; null for none.</summary>
+        public string shownUI;
+
+        public ILocalUser localUser { get { return user; } }
+
+        public void ShowLeaderboardUI() { Show("leaderboard"); }
+
+        public void ShowAchievementsUI() { Show("achievements"); }
+
+        private void Show(string ui)
+        {
+            shownUI = ui;
+            Debug.Log("Social: show " + ui);
+        }
+
+        private class LocalUser : ILocalUser
+        {
+            private bool authenticated;
+
+            public void Authenticate(Action<bool> callback)
+            {
+                authenticated = true;
+                callback(true);
+            }
+
+            public string userName { get { return authenticated ? Environment.UserName : ""; } }
+
+            public Texture2D image { get { return null; } }
+        }
+    }
+}
+
+namespace UnityEngine
+{
+    using UnityEngine.SocialPlatforms;
+
+    public static class Social
+    {
+        public static ISocialPlatform Active { get; set; } = new Local();
+
+        public static ILocalUser localUser { get { return Active.localUser; } }
+
+        public static void ShowLeaderboardUI() { Active.ShowLeaderboardUI(); }
+
+        public static void ShowAchievementsUI() { Active.ShowAchievementsUI(); }
+    }
+}
