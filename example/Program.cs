@@ -34,6 +34,7 @@ static class Program
         popup.CloseWindow();
 
         Match.Play();
+        Adverts.Play();
 
         MnLoader.onLevelLoadFinishLate += () => Debug.Log("Loaded: " + SceneManager.GetActiveScene().name);
         loadLevel.Load("Level");
@@ -47,7 +48,8 @@ static class Program
         var managers = new GameObject("Managers");
         managers.AddComponent<DontDestroyOnLoad>();
         Add<MnTime>(managers);
-        Add<MnIdPlatform>(managers).info = new[] { new InfoIdPlatform { key = "Example", idAndroid = "example-android", idIOS = "example-ios" } };
+        var ids = Add<MnIdPlatform>(managers);
+        ids.info = new[] { new InfoIdPlatform { key = "Example", idAndroid = "example-android", idIOS = "example-ios" } };
         Add<MnSystemInfo>(managers);
         Add<MnLocalize>(managers);
         var photo = Sprite.Create(new Texture2D(64, 64), new Rect(0, 0, 64, 64), new Vector2(0.5f, 0.5f));
@@ -71,6 +73,7 @@ static class Program
         loadLevel = canvas.AddComponent<LoadLevel>();
         canvas.AddComponent<AnalyticsHelper>();
         Match.Build();
+        Adverts.Build(ids);
     }
 
     static T Add<T>(GameObject parent) where T : Component
