@@ -15,7 +15,7 @@ namespace xLib.Tests
         public static void Reset()
         {
             EngineHost.Reset();
-            var path = Path.Combine(Path.GetTempPath(), "xLib-tests");
+            var path = Path.Combine(Path.GetTempPath(), "xLib-tests-" + Environment.ProcessId);
             if (Directory.Exists(path)) Directory.Delete(path, true);
             Environment.SetEnvironmentVariable("XLIB_DATA_PATH", path);
             Application.platform = RuntimePlatform.LinuxPlayer;
