@@ -70,8 +70,7 @@ namespace xLib.Tool.Transforms
             velocityPrevious = velocity;
 
             accelerationLocal = transform.InverseTransformDirection(acceleration);
-            // Smoothing here uses deltaTime where velocity uses fixedDeltaTime.
-            accelerationLocalSmooth = Vector3.Lerp(accelerationLocalSmooth, accelerationLocal, valueLerp * MnTime.deltaTime);
+            accelerationLocalSmooth = Vector3.Lerp(accelerationLocalSmooth, accelerationLocal, valueLerp * MnTime.fixedDeltaTime);
         }
 
         void Reset()

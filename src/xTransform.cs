@@ -37,11 +37,9 @@ namespace xLib.Tool.Transforms
         }
         public void ResetToDefault()
         {
-            // Scale is reset with an offset of one, so it ends at the default plus one on every
-            // axis rather than at the default.
             LocalPositionOffset(Vector3.zero);
             LocalEulerOffset(Vector3.zero);
-            LocalScaleOffset(Vector3.one);
+            LocalScaleOffset(Vector3.zero);
         }
 
         #endregion

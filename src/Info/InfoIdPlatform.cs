@@ -12,8 +12,8 @@ namespace xLib.Info
         public string idIOS;
 
         /// <summary>
-        /// Always returns the Android id, whatever the platform.
+        /// The iOS id on iOS, the Android id elsewhere.
         /// </summary>
-        public string idPlatform { get { return idAndroid; } }
+        public string idPlatform { get { return Application.platform == RuntimePlatform.IPhonePlayer ? idIOS : idAndroid; } }
     }
 }

@@ -3,9 +3,14 @@ namespace xLib.Tool.Transforms {
         public float distance = 1000;
 
         void FixedUpdate() {
-            // Compares squared length, so distance 1000 means about 31.6 units from origin.
-            if (transform.position.sqrMagnitude < distance) {
+            // Compares squared lengths, so no square root is taken.
+            if (transform.position.sqrMagnitude < distance * distance) {
                 return;
+            }
+            // Moves every root object back by this object's position, so this object is at the origin.
+            UnityEngine.Vector3 offset = -transform.position;
+            foreach (UnityEngine.GameObject root in UnityEngine.SceneManagement.SceneManager.GetActiveScene().GetRootGameObjects()) {
+                root.transform.position += offset;
             }
         }
     }
