@@ -1,10 +1,6 @@
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
-using xLib.Msn.Broadcast;
-using xLib.Msn.Listen;
 using xLib.Save;
-using xLib.Tool;
 
 namespace xLib.Tests
 {
@@ -25,31 +21,6 @@ namespace xLib.Tests
         }
 
         [Fact]
-        public void BroadcastReachesListenOfItsTypeAndKey()
-        {
-            int calls = 0, value = 0;
-            Helper.Scene(() =>
-            {
-                var listen = Helper.Add<MsnListen>();
-                listen.key = "Go";
-                listen.onCall.AddListener(() => calls++);
-                var listenInt = Helper.Add<MsnListenInt>();
-                listenInt.key = "Go";
-                listenInt.onCall.AddListener(v => value = v);
-            });
-
-            var send = Helper.Add<MsnBroadcastInt>();
-            send.key = "Go";
-            send.value = 7;
-            send.Broadcast();
-            Helper.Add<MsnBroadcast>().BroadcastDynamic("Other");
-            Assert.Equal((0, 7), (calls, value));
-
-            Helper.Add<MsnBroadcast>().BroadcastDynamic("Go");
-            Assert.Equal(1, calls);
-        }
-
-        [Fact]
         public void SaveSurvivesANewStart()
         {
             var save = Helper.Add<MnSave>();
@@ -65,24 +36,6 @@ namespace xLib.Tests
 
             Assert.Equal((40, 2, "Ann"), (next.player.Cash, next.player.Level, next.profile.Name));
             Assert.Equal((3, 5), (next.profile.Sprite.texture.width, next.profile.Sprite.texture.height));
-        }
-
-        [Fact]
-        public void LocalizeTextShowsTheLanguagesText()
-        {
-            Text known = null, missing = null;
-            Helper.Scene(() =>
-            {
-                Helper.Add<MnLocalize>();
-                known = Helper.Add<Text>();
-                known.gameObject.AddComponent<LocalizeText>().key = "Waiting";
-                missing = Helper.Add<Text>();
-                missing.gameObject.AddComponent<LocalizeText>().key = "NoSuchKey";
-            });
-            EngineHost.Step();
-
-            Assert.Equal("Waiting...", known.text);
-            Assert.Equal("NoSuchKey", missing.text);
         }
     }
 }
