@@ -68,7 +68,6 @@ namespace AudienceNetwork
         public event Action NativeAdDidLoad, NativeAdWillLogImpression, NativeAdDidClick, NativeAdDidFinishHandlingClick;
         public event Action<string> NativeAdDidFailWithError;
         public string Title, SocialContext, CallToAction, IconImageURL, CoverImageURL;
-        public Sprite IconImage, CoverImage;
         public NativeAd(string placementId) : base(placementId) { }
 
         public void RegisterGameObjectForImpression(GameObject gameObject, Button[] clickableButtons)
@@ -89,8 +88,8 @@ namespace AudienceNetwork
         protected override void Failed(string error) { Raise(() => NativeAdDidFailWithError?.Invoke(error)); }
 
         /// <summary>The stand-in's ads carry no image urls, so there is nothing to fetch.</summary>
-        public IEnumerator LoadIconImage(string url) { if (!string.IsNullOrEmpty(url)) Debug.Log("No image at " + url); yield break; }
-        public IEnumerator LoadCoverImage(string url) { return LoadIconImage(url); }
+        public IEnumerator LoadIconImage(string url) { yield break; }
+        public IEnumerator LoadCoverImage(string url) { yield break; }
 
         bool impressed;
         internal void CheckImpression(GameObject gameObject)

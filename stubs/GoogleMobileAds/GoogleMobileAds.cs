@@ -9,7 +9,7 @@ using UnityEngine;
 
 namespace GoogleMobileAds.Api
 {
-    public enum AdPosition { Top, Bottom, TopLeft, TopRight, BottomLeft, BottomRight, Center }
+    public enum AdPosition { Top }
 
     public class AdSize
     {
@@ -44,13 +44,12 @@ namespace GoogleMobileAds.Api
             if (loaded) OnAdLoaded?.Invoke(this, EventArgs.Empty);
             else OnAdFailedToLoad?.Invoke(this, new AdFailedToLoadEventArgs { Message = "Invalid ad unit id" });
         }
-        protected bool Close(Action beforeClose)
+        protected void Close(Action beforeClose)
         {
-            if (!loaded || destroyed) return false;
+            if (!loaded || destroyed) return;
             loaded = false;
             beforeClose?.Invoke();
             OnAdClosed?.Invoke(this, EventArgs.Empty);
-            return true;
         }
         public void Destroy() { destroyed = true; loaded = false; }
     }

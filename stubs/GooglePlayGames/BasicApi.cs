@@ -8,8 +8,6 @@ namespace GooglePlayGames.BasicApi
 
     public class PlayGamesClientConfiguration
     {
-        public static readonly PlayGamesClientConfiguration DefaultConfiguration = new Builder().Build();
-
         internal InvitationReceivedDelegate invitationDelegate = (invitation, shouldAutoAccept) => { };
         internal MatchDelegate matchDelegate = (match, shouldAutoLaunch) => { };
 

@@ -10,7 +10,7 @@ namespace GooglePlayGames.BasicApi.Multiplayer
 {
     public delegate void MatchDelegate(TurnBasedMatch match, bool shouldAutoLaunch);
 
-    public enum MatchStatus { Active, AutoMatching, Complete }
+    public enum MatchStatus { Active, Complete }
 
     public enum MatchTurnStatus { Complete, Invited, MyTurn, TheirTurn }
 
@@ -95,10 +95,7 @@ namespace GooglePlayGames.BasicApi.Multiplayer
         public string PendingParticipantId { get; internal set; }
         public uint AvailableAutomatchSlots { get; internal set; }
 
-        public MatchStatus Status
-        {
-            get { return finished ? MatchStatus.Complete : AvailableAutomatchSlots > 0 ? MatchStatus.AutoMatching : MatchStatus.Active; }
-        }
+        public MatchStatus Status { get { return finished ? MatchStatus.Complete : MatchStatus.Active; } }
 
         public MatchTurnStatus TurnStatus
         {

@@ -44,7 +44,7 @@ namespace GooglePlayGames
         {
             get
             {
-                if (instance == null) instance = new PlayGamesPlatform(PlayGamesClientConfiguration.DefaultConfiguration);
+                if (instance == null) instance = new PlayGamesPlatform(new PlayGamesClientConfiguration());
                 return instance;
             }
         }

@@ -3,17 +3,14 @@ using System.Collections.Generic;
 
 namespace UnityEngine.Analytics
 {
-    public enum AnalyticsResult { Ok }
-
     public static class Analytics
     {
         public static readonly List<KeyValuePair<string, IDictionary<string, object>>> sent = new List<KeyValuePair<string, IDictionary<string, object>>>();
 
-        public static AnalyticsResult CustomEvent(string customEventName, IDictionary<string, object> eventData)
+        public static void CustomEvent(string customEventName, IDictionary<string, object> eventData)
         {
             Debug.Log("Analytics: " + customEventName + " " + string.Join(", ", eventData));
             sent.Add(new KeyValuePair<string, IDictionary<string, object>>(customEventName, eventData));
-            return AnalyticsResult.Ok;
         }
     }
 }

@@ -62,12 +62,10 @@ namespace UnityEngine
         static float frameDelta;
 
         public static float timeScale { get; set; } = 1f;
-        public static float fixedDeltaTime { get; set; } = 0.02f;
+        public static float fixedDeltaTime { get { return 0.02f; } }
         public static float unscaledDeltaTime { get; private set; }
         public static float deltaTime { get { return inFixedStep ? fixedDeltaTime : frameDelta; } }
         public static float smoothDeltaTime { get { return frameDelta; } }
-        public static float time { get { return (float)now; } }
-        public static float realtimeSinceStartup { get { return (float)unscaledNow; } }
         public static int frameCount { get; private set; }
 
         internal static void Advance(float delta)
@@ -82,7 +80,7 @@ namespace UnityEngine
         internal static void Reset()
         {
             now = unscaledNow = 0; frameDelta = unscaledDeltaTime = 0; frameCount = 0;
-            timeScale = 1f; fixedDeltaTime = 0.02f;
+            timeScale = 1f;
         }
     }
 
@@ -140,8 +138,7 @@ namespace UnityEngine
 
     public class TextAsset : Object
     {
-        public byte[] bytes { get; internal set; }
-        public string text { get { return System.Text.Encoding.UTF8.GetString(bytes); } }
+        public string text { get; internal set; }
     }
 
     /// <summary>Assets are the files of the Resources folder beside the program: images load as textures, the rest as text.</summary>
@@ -169,10 +166,9 @@ namespace UnityEngine
         static Object FromFile(string file, Type type)
         {
             var name = Path.GetFileNameWithoutExtension(file);
-            var bytes = File.ReadAllBytes(file);
-            if (Path.GetExtension(file).ToLowerInvariant() != ".png") return new TextAsset { name = name, bytes = bytes };
+            if (Path.GetExtension(file).ToLowerInvariant() != ".png") return new TextAsset { name = name, text = File.ReadAllText(file) };
             var texture = new Texture2D(2, 2) { name = name };
-            texture.LoadImage(bytes);
+            texture.LoadImage(File.ReadAllBytes(file));
             if (type != typeof(Sprite)) return texture;
             var sprite = Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), new Vector2(0.5f, 0.5f));
             sprite.name = name;

@@ -7,16 +7,13 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public class Texture : Object
-    {
-        public int width { get; protected set; }
-        public int height { get; protected set; }
-    }
-
     /// <summary>Keeps the PNG bytes it loaded; EncodeToPNG gives those back, or a blank PNG of its size.</summary>
-    public class Texture2D : Texture
+    public class Texture2D : Object
     {
         byte[] png;
+
+        public int width { get; private set; }
+        public int height { get; private set; }
 
         public Texture2D(int width, int height) { this.width = width; this.height = height; }
         public Texture2D(int width, int height, TextureFormat format, bool mipChain) : this(width, height) { }
@@ -72,11 +69,10 @@ namespace UnityEngine
     public class Sprite : Object
     {
         public Texture2D texture { get; private set; }
-        public Rect rect { get; private set; }
 
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
         {
-            return new Sprite { texture = texture, rect = rect, name = texture.name };
+            return new Sprite { texture = texture, name = texture.name };
         }
     }
 

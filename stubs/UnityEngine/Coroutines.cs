@@ -6,13 +6,6 @@ using System.Threading.Tasks;
 
 namespace UnityEngine
 {
-    public class YieldInstruction { }
-
-    public sealed class Coroutine : YieldInstruction
-    {
-        internal bool done;
-    }
-
     public abstract class CustomYieldInstruction
     {
         public abstract bool keepWaiting { get; }
@@ -34,9 +27,11 @@ namespace UnityEngine
         public override bool keepWaiting { get { return Time.unscaledNow < until - 1e-6; } }
     }
 
-    public class AsyncOperation : YieldInstruction
+    /// <summary>Keeps a coroutine waiting until the work it stands for is done.</summary>
+    public class AsyncOperation : CustomYieldInstruction
     {
-        public bool isDone { get; internal set; }
+        internal bool isDone;
+        public override bool keepWaiting { get { return !isDone; } }
     }
 
     /// <summary>A GET of its url; error stays null on a success answer.</summary>

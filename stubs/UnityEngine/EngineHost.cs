@@ -18,7 +18,6 @@ namespace UnityEngine
             public Stack<IEnumerator> stack = new Stack<IEnumerator>();
             public object waiting;
             public int frame;
-            public Coroutine handle = new Coroutine();
         }
 
         internal static readonly List<GameObject> objects = new List<GameObject>();
@@ -245,18 +244,17 @@ namespace UnityEngine
             }
         }
 
-        internal static Coroutine StartRoutine(MonoBehaviour owner, IEnumerator routine)
+        internal static void StartRoutine(MonoBehaviour owner, IEnumerator routine)
         {
             if (!owner.gameObject.activeInHierarchy)
             {
                 Debug.LogError("Coroutine couldn't be started because the game object '" + owner.name + "' is inactive!");
-                return null;
+                return;
             }
             var r = new Routine { owner = owner };
             r.stack.Push(routine);
             routines.Add(r);
             Advance(r);
-            return r.handle;
         }
 
         static void Advance(Routine r)
@@ -278,7 +276,6 @@ namespace UnityEngine
                 r.frame = Time.frameCount;
                 return;
             }
-            r.handle.done = true;
             routines.Remove(r);
         }
 
@@ -287,11 +284,7 @@ namespace UnityEngine
             foreach (var r in routines.ToArray())
             {
                 if (!routines.Contains(r) || r.frame == Time.frameCount) continue;
-                bool ready = r.waiting is CustomYieldInstruction c ? !c.keepWaiting
-                    : r.waiting is Coroutine co ? co.done
-                    : r.waiting is AsyncOperation op ? op.isDone
-                    : true;
-                if (ready) Advance(r);
+                if (!(r.waiting is CustomYieldInstruction c) || !c.keepWaiting) Advance(r);
             }
         }
 

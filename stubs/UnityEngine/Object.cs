@@ -29,8 +29,6 @@ namespace UnityEngine
 
         public override int GetHashCode() { return base.GetHashCode(); }
 
-        public override string ToString() { return name + " (" + GetType().Name + ")"; }
-
         /// <summary>Takes effect at the end of the frame.</summary>
         public static void Destroy(Object obj) { if (obj) EngineHost.destroyQueue.Add(obj); }
 
@@ -137,10 +135,9 @@ namespace UnityEngine
         public GameObject gameObject { get; internal set; }
         public Transform transform { get { return gameObject.transform; } }
         public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
-        public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
+        public string tag { get { return gameObject.tag; } }
 
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
-        public T[] GetComponents<T>() { return gameObject.GetComponents<T>(); }
         public T GetComponentInParent<T>() { return gameObject.GetComponentInParent<T>(); }
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return gameObject.GetComponentsInChildren<T>(includeInactive); }
         public void SendMessage(string methodName, object value = null) { gameObject.SendMessage(methodName, value); }
@@ -173,7 +170,7 @@ namespace UnityEngine
 
         public void CancelInvoke(string methodName) { EngineHost.invokes.RemoveAll(i => i.owner == this && i.method == methodName); }
 
-        public Coroutine StartCoroutine(System.Collections.IEnumerator routine) { return EngineHost.StartRoutine(this, routine); }
+        public void StartCoroutine(System.Collections.IEnumerator routine) { EngineHost.StartRoutine(this, routine); }
 
         public void StopAllCoroutines() { EngineHost.routines.RemoveAll(r => r.owner == this); }
     }

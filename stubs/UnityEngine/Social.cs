@@ -5,14 +5,10 @@ using System;
 
 namespace UnityEngine.SocialPlatforms
 {
-    public interface IUserProfile
+    public interface ILocalUser
     {
         string userName { get; }
         Texture2D image { get; }
-    }
-
-    public interface ILocalUser : IUserProfile
-    {
         void Authenticate(Action<bool> callback);
     }
 

@@ -12,7 +12,7 @@ namespace UnityEngine
         Vector3 position0, scale0 = Vector3.one;
         Quaternion rotation0 = Quaternion.identity;
 
-        public Transform parent { get { return parentTransform; } set { SetParent(value); } }
+        public Transform parent { get { return parentTransform; } }
         public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
         public int childCount { get { return children.Count; } }
         public Transform GetChild(int index) { return children[index]; }
@@ -70,15 +70,13 @@ namespace UnityEngine
             EngineHost.ActiveChanged(gameObject, was);
         }
 
-        public void LookAt(Transform target) { LookAt(target.position); }
-
-        public void LookAt(Vector3 worldPosition)
+        public void LookAt(Transform target)
         {
-            var direction = worldPosition - position;
+            var direction = target.position - position;
             if (direction.sqrMagnitude > 0f) rotation = Quaternion.LookRotation(direction);
         }
 
-        public void Rotate(Vector3 eulers, Space relativeTo = Space.Self)
+        public void Rotate(Vector3 eulers, Space relativeTo)
         {
             if (relativeTo == Space.Self) rotation0 = rotation0 * Quaternion.Euler(eulers);
             else rotation = Quaternion.Euler(eulers) * rotation;

@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine (not the engine): the UI components and pointer events that src/ calls; nothing is drawn.
 // The host calls the pointer handlers as the event system would. See shared/ENGINE.md.
-using System;
 
 namespace UnityEngine.UI
 {
@@ -19,9 +18,7 @@ namespace UnityEngine.UI
 
     public class Button : MonoBehaviour
     {
-        [Serializable] public class ButtonClickedEvent : Events.UnityEvent { }
-
-        public ButtonClickedEvent onClick = new ButtonClickedEvent();
+        public Events.UnityEvent onClick = new Events.UnityEvent();
     }
 
     public class Slider : MonoBehaviour
