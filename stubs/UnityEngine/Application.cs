@@ -66,6 +66,8 @@ namespace UnityEngine
         public static float unscaledDeltaTime { get; private set; }
         public static float deltaTime { get { return inFixedStep ? fixedDeltaTime : frameDelta; } }
         public static float smoothDeltaTime { get { return frameDelta; } }
+        public static float time { get { return (float)now; } }
+        public static float realtimeSinceStartup { get { return (float)unscaledNow; } }
         public static int frameCount { get; private set; }
 
         internal static void Advance(float delta)

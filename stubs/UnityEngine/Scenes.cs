@@ -1,10 +1,13 @@
 // Stand-in for the Unity engine (not the engine): scenes are not written; the host registers a builder for each with
-// EngineHost.AddScene. A load destroys every root object that DontDestroyOnLoad did not keep, then runs the builder.
-// See shared/ENGINE.md.
+// EngineHost.AddScene. A load destroys every root object that DontDestroyOnLoad did not keep, runs the builder, then raises
+// sceneLoaded. See shared/ENGINE.md.
 using System.Linq;
+using UnityEngine.Events;
 
 namespace UnityEngine.SceneManagement
 {
+    public enum LoadSceneMode { Single, Additive }
+
     public struct Scene
     {
         public string name { get; internal set; }
@@ -18,6 +21,8 @@ namespace UnityEngine.SceneManagement
     public static class SceneManager
     {
         static Scene active = new Scene { name = "" };
+
+        public static event UnityAction<Scene, LoadSceneMode> sceneLoaded = (s, m) => { };
 
         public static Scene GetActiveScene() { return active; }
 
@@ -46,6 +51,7 @@ namespace UnityEngine.SceneManagement
             foreach (var root in active.GetRootGameObjects()) EngineHost.DestroyNow(root);
             active = new Scene { name = EngineHost.scenes[index].Key };
             EngineHost.Build(EngineHost.scenes[index].Value);
+            sceneLoaded(active, LoadSceneMode.Single);
         }
 
         internal static void Forget() { active = new Scene { name = "" }; }
