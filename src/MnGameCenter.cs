@@ -9,7 +9,7 @@ namespace xLib
 
         public void ShowLeaderboardUI(string id)
         {
-            UnityEngine.Social.ShowLeaderboardUI();
+            UnityEngine.SocialPlatforms.GameCenter.GameCenterPlatform.ShowLeaderboardUI(id, UnityEngine.SocialPlatforms.TimeScope.AllTime);
         }
 
         public void ShowAchievementsUI(string id)

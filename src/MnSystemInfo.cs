@@ -34,6 +34,8 @@ namespace xLib
         protected override void Awake()
         {
             base.Awake();
+            if (ins != this)
+                return;
 
             idDevice = SystemInfo.deviceUniqueIdentifier;
             isTestDevice = idTestDevice != null && Array.IndexOf(idTestDevice, idDevice) >= 0;

@@ -142,10 +142,8 @@ namespace xLib
 
         private void OnTurnMatchGot()
         {
-            // MnPlayService has set match already; a match is taken up only when the player launched it.
-            if (shouldAutoLaunch) {
-                OnMatchGot();
-            }
+            // MnPlayService has set match already; every match that arrives is taken up.
+            OnMatchGot();
         }
 
         private static void OnMatchGot(bool success, TurnBasedMatch matchGot)

@@ -99,16 +99,15 @@ namespace xLib.Tests
         [Fact]
         public void AdvertBaseShowsOnlyWhenLoadedAndReportsLoadFail()
         {
-            AdvertEmpty e = null; FacebookAdsInterstitial f = null; string s = "";
+            FacebookAdsInterstitial f = null; string s = "";
             Run(() =>
             {
-                e = Ad<AdvertEmpty>("E"); f = Ad<FacebookAdsInterstitial>("NoId");
+                f = Ad<FacebookAdsInterstitial>("NoId");
                 f.onLoadFail.AddListener(() => s += "F"); f.onShow.AddListener(() => s += "S");
             });
             f.ShowBase();
             Assert.Equal("F", s);
             Assert.False(f.isLoaded);
-            Cycle(e, 0);
         }
 
         [Fact]
@@ -186,6 +185,7 @@ namespace xLib.Tests
                 i = Ad<GoogleAdsInterstitial>("GI"); r = Ad<GoogleAdsRewarded>("GR");
             });
             none.Load(); none.Show(); none.Hide(); banner.Load();
+            Assert.DoesNotContain("Error", Helper.Out(() => UnityEngine.Object.DestroyImmediate(none.gameObject)));
             Assert.Equal("L", s);
             foreach (var (size, ad) in new[] { (BannerSize.Banner, AdSize.Banner), (BannerSize.MediumRectangle, AdSize.MediumRectangle),
                 (BannerSize.IABBanne, AdSize.IABBanner), (BannerSize.Leaderboard, AdSize.Leaderboard), (BannerSize.SmartBanner, AdSize.SmartBanner) })

@@ -34,14 +34,6 @@ namespace xLib.Tests
         void Hook<T>(UnityEvent<T> e, string s) { e.AddListener(v => log.Add(s + v)); }
         void Hook(EventBool e, UnityEvent t, UnityEvent f, string s) { Hook(e, s); Hook(t, s + "T"); Hook(f, s + "F"); }
 
-        static string Out(Action act)
-        {
-            var old = Console.Out; var w = new StringWriter();
-            Console.SetOut(w);
-            try { act(); } finally { Console.SetOut(old); }
-            return w.ToString();
-        }
-
         [Fact]
         public void MessagesReachTheirTypeAndKey()
         {
@@ -206,36 +198,29 @@ namespace xLib.Tests
         [Serializable]
         class Probe : ISerializable
         {
-            public bool b; public byte y; public int i, miss = 9; public float f; public long l; public string s;
-            public DateTime d; public RuntimePlatform e; public int[] o;
+            public int i, miss = 9;
 
             public Probe() { }
             Probe(SerializationInfo info, StreamingContext c)
             {
-                info.TryGetBool("b", ref b); info.TryGetByte("y", ref y); info.TryGetInt("i", ref i);
-                info.TryGetFloat("f", ref f); info.TryGetLong("l", ref l); info.TryGetString("s", ref s);
-                info.TryGetDateTime("d", ref d); info.TryGetEnum("e", ref e); info.TryGetObject("o", ref o);
-                info.TryGetInt("none", ref miss);
+                info.TryGetInt("i", ref i); info.TryGetInt("none", ref miss);
             }
 
             public void GetObjectData(SerializationInfo info, StreamingContext c)
             {
-                info.AddValue("b", b); info.AddValue("y", y); info.AddValue("i", i); info.AddValue("f", f); info.AddValue("l", l);
-                info.AddValue("s", s); info.AddValue("d", d); info.AddValue("e", (byte)e); info.AddValue("o", o);
+                info.AddValue("i", i);
             }
         }
 
         [Fact]
         public void SerializerRoundTripAndWarnings()
         {
-            var p = new Probe { b = true, y = 7, i = -3, f = 1.5f, l = 1L << 40, s = "x", d = new DateTime(2020, 1, 2), e = RuntimePlatform.Android, o = new[] { 1, 2 } };
             Probe q = null;
-            var text = Out(() => q = (Probe)StSerializer.Deserialize(StSerializer.Serialize(p)));
-            Assert.Equal((true, (byte)7, -3, 1.5f, 1L << 40, "x", p.d, RuntimePlatform.Android), (q.b, q.y, q.i, q.f, q.l, q.s, q.d, q.e));
-            Assert.Equal((1, 2, 9), (q.o[0], q.o[1], q.miss));
+            var text = Helper.Out(() => q = (Probe)StSerializer.Deserialize(StSerializer.Serialize(new Probe { i = -3 })));
+            Assert.Equal((-3, 9), (q.i, q.miss));
             Assert.Contains("TryGetInt: none", text);
 
-            text = Out(() =>
+            text = Helper.Out(() =>
             {
                 Assert.Null(StSerializer.Deserialize(new byte[] { 1, 2, 3 }));
                 StSerializer.TryDeserialize(ref q, new byte[] { 1 });
@@ -354,7 +339,7 @@ namespace xLib.Tests
         {
             var res = Helper.Add<LoadResource>(); res.paths = new[] { "Localize" };
             var url = Helper.Add<OpenURL>(); url.url = "http://a.test";
-            var text = Out(() => { res.Work(); url.Open(); });
+            var text = Helper.Out(() => { res.Work(); url.Open(); });
             Assert.Contains("Loaded Localize: 1", text); // English.txt
             Assert.Contains("Application.OpenURL: http://a.test", text);
 

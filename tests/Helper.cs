@@ -30,6 +30,15 @@ namespace xLib.Tests
             SceneManager.LoadScene(name);
         }
 
+        /// <summary>What act writes to the console (the engine's log).</summary>
+        public static string Out(Action act)
+        {
+            var old = Console.Out; var w = new StringWriter();
+            Console.SetOut(w);
+            try { act(); } finally { Console.SetOut(old); }
+            return w.ToString();
+        }
+
         public static T Add<T>(string name = "Object") where T : Component
         {
             return new GameObject(name).AddComponent<T>();

@@ -4,6 +4,7 @@ using GooglePlayGames.BasicApi.Multiplayer;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.SocialPlatforms;
+using UnityEngine.SocialPlatforms.GameCenter;
 using UnityEngine.UI;
 using xLib.Google.PlayGames.MultiTurn;
 using xLib.Info;
@@ -29,7 +30,7 @@ namespace xLib.Tests
             {
                 Helper.Add<MnPlayService>(); Helper.Add<MnTurnMatch>(); Helper.Add<MnSocial>(); Helper.Add<MnGameCenter>();
                 Helper.Add<MnLocalize>();
-                Helper.Add<MnIdPlatform>().info = new[] { new InfoIdPlatform { key = "top", idAndroid = "LB", idIOS = "LB" } };
+                Helper.Add<MnIdPlatform>().info = new[] { new InfoIdPlatform { key = "top", idAndroid = "LB", idIOS = "GC" } };
                 var photo = Sprite.Create(new Texture2D(1, 1), new Rect(0, 0, 1, 1), Vector2.zero);
                 photo.name = "DefaultPhoto-1";
                 Helper.Add<MnAtlas>().sprite = new[] { photo };
@@ -39,7 +40,7 @@ namespace xLib.Tests
             tb = pg.TurnBased;
             pg.HostAccount("Me", new Texture2D(4, 4).EncodeToPNG());
             bob = pg.HostPlayer("Bob", new Texture2D(8, 6).EncodeToPNG());
-            Social.localUser.Authenticate(ok => { });
+            Helper.Add<ButtonLogin>().OnClick();
         }
 
         /// <summary>A relay of variant that logs its name, or "wrong" when variant is 4.</summary>
@@ -112,10 +113,23 @@ namespace xLib.Tests
 
             button.minOpponent = button.maxOpponent = 1;
             button.OnClick();
+            MnTurnMatch.infoMatch.onlineProfile[0].score = 5;
             MnTurnMatch.TakeTurn();
+            var second = MnTurnMatch.match;
+            button.OnClick();
+            MnTurnMatch.TakeTurn();
+            var third = MnTurnMatch.match;
             log.Clear();
-            Assert.True(tb.HostTurn(MnTurnMatch.match, null, true, true));
-            Expect("OnMatchFinish");
+            Assert.True(tb.HostTurn(second, null, false, false));
+            Expect("OnMatchStart OnTurnStart OnTurnYour");
+            Assert.Same(second, MnTurnMatch.match);
+            Assert.Equal(5, MnTurnMatch.infoMatch.onlineProfile[0].score);
+            MnTurnMatch.LeaveMatch();
+            Expect("OnMatchLeave OnMatchClear");
+            Assert.Equal((ParticipantStatus.Left, second.Participants[1].ParticipantId), (second.Participants[0].Status, second.PendingParticipantId));
+
+            Assert.True(tb.HostTurn(third, null, true, true));
+            Expect("OnMatchStart OnMatchFinish");
         }
 
         OnlineProfileUI ProfileUI(int index)
@@ -148,7 +162,7 @@ namespace xLib.Tests
             Assert.Equal("12", other.score.text);
 
             var open = ProfileUI(2);
-            Assert.Equal(MnLocalize.Get("Waiting"), open.nick.text);
+            Assert.Equal("Waiting...", open.nick.text);
             Assert.Equal("DefaultPhoto-1", open.image.sprite.name);
             Assert.False(ProfileUI(3).gameObject.activeSelf);
         }
@@ -156,7 +170,6 @@ namespace xLib.Tests
         [Fact]
         public void SocialLogsInAndOpensBoards()
         {
-            Helper.Add<ButtonLogin>().OnClick();
             Assert.Equal("Me", MnSocial.ins.profile.Name);
             Assert.Equal(4, MnSocial.ins.profile.Texture.width);
 
@@ -172,7 +185,7 @@ namespace xLib.Tests
             var local = new Local();
             Social.Active = local;
             board.OnClick();
-            Assert.Equal("leaderboard", local.shownUI);
+            Assert.Equal("leaderboard GC", GameCenterPlatform.shownUI);
             achievement.OnClick();
             Assert.Equal("achievements", local.shownUI);
         }

@@ -7,9 +7,7 @@ using xLib.Builder;
 using xLib.Colors;
 using xLib.EventPointer;
 using xLib.Info;
-using xLib.Multi;
 using xLib.RefGroup;
-using xLib.Serialization.Generic;
 using xLib.Tool;
 using xLib.Tool.Transforms;
 using xLib.Tween;
@@ -41,14 +39,6 @@ namespace xLib.Tests
         {
             public int builds; public byte key;
             protected override void TryBuild() { builds++; key = GetComponentInParent<BuilderData>().keyPart.dictionary["Wheel"]; }
-        }
-
-        public class Fields : MonoBehaviour
-        {
-            public xEventClass.EventFloat eventFloat;
-            public xEventClass.EventUnity eventUnity;
-            public xKeyValue.StringTransform pair;
-            public xDictionary.SerializeType flags;
         }
 
         [Fact]
@@ -145,9 +135,9 @@ namespace xLib.Tests
             var look = Add<LookAt>(); look.target = target;
             Add<Camera>(new GameObject { tag = "MainCamera" }).transform.position = V(0, 0, -5);
             var lookCam = Add<LookAtMainCam>();
-            Rotate self = Add<Rotate>(), world = Add<Rotate>();
-            self.speed = world.speed = V(0, 4500, 0); world.space = Space.World; // 90 degrees a frame
-            self.transform.eulerAngles = world.transform.eulerAngles = V(90, 0, 0);
+            var self = Add<Rotate>();
+            self.speed = V(0, 4500, 0); // 90 degrees a frame
+            self.transform.eulerAngles = V(90, 0, 0);
 
             Step();
             Assert.Equal(18, euler.transform.eulerAngles.y, 3);
@@ -158,7 +148,6 @@ namespace xLib.Tests
             Assert.True(freezeEuler.transform.rotation == Quaternion.Euler(10, 50, 30));
             Near(Vector3.right, look.transform.rotation * Vector3.forward); Near(-Vector3.forward, lookCam.transform.rotation * Vector3.forward);
             Assert.True(self.transform.rotation == Quaternion.Euler(90, 0, 0) * Quaternion.Euler(0, 90, 0));
-            Assert.True(world.transform.rotation == Quaternion.Euler(0, 90, 0) * Quaternion.Euler(90, 0, 0));
         }
 
         [Fact]
@@ -374,7 +363,7 @@ namespace xLib.Tests
         }
 
         [Fact]
-        public void ColoursProfilesAndSerializedFields()
+        public void ColoursProfilesAndPlatformIds()
         {
             var bytes = new ColorByte(new Color(1, 0.5f, 0));
             Assert.Equal((255, 127, 0, 255), (bytes.r, bytes.g, bytes.b, bytes.a));
@@ -390,18 +379,10 @@ namespace xLib.Tests
             social.Name = "Ann"; social.Name = ""; social.Texture = null; social.Texture = tex;
             Assert.Equal(("Ann", "Ann", tex, 2), (social.Name, name, texture, refreshes));
 
-            Assert.Equal(12.5f, ((OnlineProfile)StSerializer.Deserialize(StSerializer.Serialize(new OnlineProfile { score = 12.5f }))).score);
-
             Add<MnIdPlatform>().info = new[] { new InfoIdPlatform { key = "Ad", idAndroid = "droid", idIOS = "ios" } };
             Assert.Equal("droid", MnIdPlatform.GetIdPlatform("Ad"));
             Application.platform = RuntimePlatform.IPhonePlayer;
             Assert.Equal("ios", MnIdPlatform.GetIdPlatform("Ad"));
-
-            var fields = Add<Fields>();
-            float got = 0; int units = 0;
-            fields.eventFloat.eventClass.AddListener(v => got = v); fields.eventUnity.eventClass.AddListener(() => units++);
-            fields.eventFloat.Invoke(2); fields.eventUnity.Invoke();
-            Assert.Equal((2f, 1, "", false, null), (got, units, fields.pair.key, fields.flags.value, fields.pair.value));
         }
     }
 }

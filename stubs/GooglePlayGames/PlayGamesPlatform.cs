@@ -59,8 +59,6 @@ namespace GooglePlayGames
 
         public ILocalUser localUser { get { return user; } }
 
-        public void ShowLeaderboardUI() { Show("leaderboard"); }
-
         public void ShowLeaderboardUI(string leaderboardId) { Show("leaderboard " + leaderboardId); }
 
         public void ShowAchievementsUI() { Show("achievements"); }

@@ -1,10 +1,13 @@
-// Stand-in for the engine's Social API (UnityEngine.Social, UnityEngine.SocialPlatforms), written from its callers
-// in src/ (MnSocial, MnGameCenter) and from PlayGamesPlatform, which makes itself the active platform. Until a
-// platform is activated, the engine's own local platform is active: its user is this machine's user.
+// Stand-in for the engine's Social API (UnityEngine.Social, UnityEngine.SocialPlatforms, and the Game Center
+// platform's leaderboard call), written from its callers in src/ (MnSocial, MnGameCenter) and from
+// PlayGamesPlatform, which makes itself the active platform. Until a platform is activated, the engine's own local
+// platform is active: its user is this machine's user.
 using System;
 
 namespace UnityEngine.SocialPlatforms
 {
+    public enum TimeScope { AllTime }
+
     public interface ILocalUser
     {
         string userName { get; }
@@ -15,7 +18,6 @@ namespace UnityEngine.SocialPlatforms
     public interface ISocialPlatform
     {
         ILocalUser localUser { get; }
-        void ShowLeaderboardUI();
         void ShowAchievementsUI();
     }
 
@@ -24,12 +26,10 @@ namespace UnityEngine.SocialPlatforms
     {
         private readonly LocalUser user = new LocalUser();
 
-        /// <summary>HOST: the UI opened last, "leaderboard" or "achievements"; null for none.</summary>
+        /// <summary>HOST: the UI opened last, "achievements"; null for none.</summary>
         public string shownUI;
 
         public ILocalUser localUser { get { return user; } }
-
-        public void ShowLeaderboardUI() { Show("leaderboard"); }
 
         public void ShowAchievementsUI() { Show("achievements"); }
 
@@ -56,6 +56,21 @@ namespace UnityEngine.SocialPlatforms
     }
 }
 
+namespace UnityEngine.SocialPlatforms.GameCenter
+{
+    public static class GameCenterPlatform
+    {
+        /// <summary>HOST: the leaderboard opened last, "leaderboard " and its id; null for none.</summary>
+        public static string shownUI;
+
+        public static void ShowLeaderboardUI(string leaderboardID, TimeScope timeScope)
+        {
+            shownUI = "leaderboard " + leaderboardID;
+            Debug.Log("Game Center: show " + shownUI + " (" + timeScope + ")");
+        }
+    }
+}
+
 namespace UnityEngine
 {
     using UnityEngine.SocialPlatforms;
@@ -65,8 +80,6 @@ namespace UnityEngine
         public static ISocialPlatform Active { get; set; } = new Local();
 
         public static ILocalUser localUser { get { return Active.localUser; } }
-
-        public static void ShowLeaderboardUI() { Active.ShowLeaderboardUI(); }
 
         public static void ShowAchievementsUI() { Active.ShowAchievementsUI(); }
     }

@@ -38,7 +38,8 @@ namespace xLib.Advert.Google
 		private void OnDestroy()
 		{
 			RegisterEvents(false);
-			advertisement.Destroy();
+			if (advertisement != null)
+				advertisement.Destroy();
 		}
 
 		private void RegisterEvents(bool value)
