@@ -28,7 +28,6 @@ public static class AppLovin
     {
         if (!interstitial) return;
         interstitial = false;
-        Send("DISPLAYEDINTER");
         Send("HIDDENINTER");
     }
 
@@ -42,7 +41,6 @@ public static class AppLovin
     {
         if (!rewarded) return;
         rewarded = false;
-        Send("DISPLAYEDREWARDED");
         Send("REWARDAPPROVEDINFO");
         Send("HIDDENREWARDED");
     }

@@ -45,9 +45,7 @@ namespace ChartboostSDK
         public static event Action<CBLocation> didCacheInPlay;
         public static event Action<CBLocation, CBImpressionError> didFailToLoadInPlay;
         public static event Action<CBLocation> didCacheMoreApps, didCloseMoreApps;
-#pragma warning disable CS0067 // a click needs a user
         public static event Action<CBLocation> didClickMoreApps;
-#pragma warning restore CS0067
         public static event Action<CBLocation, CBImpressionError> didFailToLoadMoreApps;
 
         public static void CreateWithAppId(string appId, string appSignature)

@@ -75,9 +75,7 @@ namespace GoogleMobileAds.Api
     {
         readonly string adUnitId;
         readonly AdSize size;
-#pragma warning disable CS0067 // a tap on the banner needs a user
         public event EventHandler<EventArgs> OnAdOpening, OnAdLeavingApplication;
-#pragma warning restore CS0067
         public BannerView(string adUnitId, AdSize size, AdPosition position) { this.adUnitId = adUnitId; this.size = size; }
         public void LoadAd(AdRequest request) { Load(request, adUnitId); }
         public void Show() { if (loaded) Debug.Log("Banner shown: " + adUnitId + " " + size.Width + "x" + size.Height); }

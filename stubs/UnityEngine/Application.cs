@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (not the engine): application, time, logging, player prefs, resources and attributes
-// as src/ calls them. See shared/ENGINE.md.
+// as src/ calls them.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -67,7 +67,6 @@ namespace UnityEngine
         public static float deltaTime { get { return inFixedStep ? fixedDeltaTime : frameDelta; } }
         public static float smoothDeltaTime { get { return frameDelta; } }
         public static float time { get { return (float)now; } }
-        public static float realtimeSinceStartup { get { return (float)unscaledNow; } }
         public static int frameCount { get; private set; }
 
         internal static void Advance(float delta)
@@ -153,28 +152,21 @@ namespace UnityEngine
             var file = Directory.Exists(Path.GetDirectoryName(Path.Combine(Root, path)))
                 ? Directory.GetFiles(Path.GetDirectoryName(Path.Combine(Root, path)), Path.GetFileName(path) + ".*").FirstOrDefault()
                 : null;
-            return file == null ? null : FromFile(file, typeof(T)) as T;
+            return file == null ? null : FromFile(file) as T;
         }
 
         public static Object[] LoadAll(string path)
         {
             var folder = Path.Combine(Root, path);
             if (!Directory.Exists(folder)) return new Object[0];
-            return Directory.GetFiles(folder, "*", SearchOption.AllDirectories).OrderBy(f => f).Select(f => FromFile(f, typeof(Object))).ToArray();
+            return Directory.GetFiles(folder, "*", SearchOption.AllDirectories).OrderBy(f => f).Select(FromFile).ToArray();
         }
 
         public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation { isDone = true }; }
 
-        static Object FromFile(string file, Type type)
+        static Object FromFile(string file)
         {
-            var name = Path.GetFileNameWithoutExtension(file);
-            if (Path.GetExtension(file).ToLowerInvariant() != ".png") return new TextAsset { name = name, text = File.ReadAllText(file) };
-            var texture = new Texture2D(2, 2) { name = name };
-            texture.LoadImage(File.ReadAllBytes(file));
-            if (type != typeof(Sprite)) return texture;
-            var sprite = Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), new Vector2(0.5f, 0.5f));
-            sprite.name = name;
-            return sprite;
+            return new TextAsset { name = Path.GetFileNameWithoutExtension(file), text = File.ReadAllText(file) };
         }
     }
 

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (not the engine): textures, sprites, audio, physics components and the camera as src/
-// calls them. No physics or rendering is simulated. See shared/ENGINE.md.
+// calls them. No physics or rendering is simulated.
 using System;
 using System.IO;
 using System.IO.Compression;

@@ -1,5 +1,4 @@
 // Stand-in for the Unity engine (not the engine): what a coroutine can wait on, and WWW as a GET over HttpClient.
-// See shared/ENGINE.md.
 using System;
 using System.Net.Http;
 using System.Threading.Tasks;

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (not the engine): the host side that Unity's player loop would be. A program or a test
-// steps frames with Step, registers scene builders with AddScene, and resets everything with Reset. See shared/ENGINE.md.
+// steps frames with Step, registers scene builders with AddScene, and resets everything with Reset.
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (not the engine): UnityEvent with runtime listeners, as src/ calls it. See shared/ENGINE.md.
+// Stand-in for the Unity engine (not the engine): UnityEvent with runtime listeners, as src/ calls it.
 using System;
 using System.Collections.Generic;
 
@@ -6,7 +6,6 @@ namespace UnityEngine.Events
 {
     public delegate void UnityAction();
     public delegate void UnityAction<T0>(T0 arg0);
-    public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
 
     [Serializable]
     public class UnityEvent

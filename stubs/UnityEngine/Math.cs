@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (not the engine): the vector, rotation, colour and number types that src/ calls.
-// Quaternion.Euler applies Z, then X, then Y, as Unity's does; euler angles read back in 0..360. See shared/ENGINE.md.
+// Quaternion.Euler applies Z, then X, then Y, as Unity's does; euler angles read back in 0..360.
 using System;
 
 namespace UnityEngine

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (not the engine): the object model that src/ calls, written from its callers.
-// See shared/ENGINE.md; the host drives it through EngineHost.
+// The host drives it through EngineHost.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,13 +1,9 @@
 // Stand-in for the Unity engine (not the engine): scenes are not written; the host registers a builder for each with
-// EngineHost.AddScene. A load destroys every root object that DontDestroyOnLoad did not keep, runs the builder, then raises
-// sceneLoaded. See shared/ENGINE.md.
+// EngineHost.AddScene. A load destroys every root object that DontDestroyOnLoad did not keep, runs the builder.
 using System.Linq;
-using UnityEngine.Events;
 
 namespace UnityEngine.SceneManagement
 {
-    public enum LoadSceneMode { Single, Additive }
-
     public struct Scene
     {
         public string name { get; internal set; }
@@ -21,8 +17,6 @@ namespace UnityEngine.SceneManagement
     public static class SceneManager
     {
         static Scene active = new Scene { name = "" };
-
-        public static event UnityAction<Scene, LoadSceneMode> sceneLoaded = (s, m) => { };
 
         public static Scene GetActiveScene() { return active; }
 
@@ -51,7 +45,6 @@ namespace UnityEngine.SceneManagement
             foreach (var root in active.GetRootGameObjects()) EngineHost.DestroyNow(root);
             active = new Scene { name = EngineHost.scenes[index].Key };
             EngineHost.Build(EngineHost.scenes[index].Value);
-            sceneLoaded(active, LoadSceneMode.Single);
         }
 
         internal static void Forget() { active = new Scene { name = "" }; }

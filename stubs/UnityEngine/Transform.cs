@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (not the engine): Transform and RectTransform as src/ calls them. See shared/ENGINE.md.
+// Stand-in for the Unity engine (not the engine): Transform and RectTransform as src/ calls them.
 using System.Collections.Generic;
 
 namespace UnityEngine

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (not the engine): the UI components and pointer events that src/ calls; nothing is drawn.
-// The host calls the pointer handlers as the event system would. See shared/ENGINE.md.
+// The host calls the pointer handlers as the event system would.
 
 namespace UnityEngine.UI
 {
