@@ -21,14 +21,8 @@ namespace xLib
         public static void RemoveListener(string key, Action handler)
         {
             Action current;
-            if (!table.TryGetValue(key, out current))
-                return;
-
-            current -= handler;
-            if (current == null)
-                table.Remove(key);
-            else
-                table[key] = current;
+            table.TryGetValue(key, out current);
+            table[key] = current - handler;
         }
         #endregion
 
@@ -36,7 +30,7 @@ namespace xLib
         public static void Broadcast(string key)
         {
             Action current;
-            if (table.TryGetValue(key, out current))
+            if (table.TryGetValue(key, out current) && current != null)
                 current();
         }
         #endregion
@@ -61,14 +55,8 @@ namespace xLib
         public static void RemoveListener(string key, Action<T> handler)
         {
             Action<T> current;
-            if (!table.TryGetValue(key, out current))
-                return;
-
-            current -= handler;
-            if (current == null)
-                table.Remove(key);
-            else
-                table[key] = current;
+            table.TryGetValue(key, out current);
+            table[key] = current - handler;
         }
         #endregion
 
@@ -76,7 +64,7 @@ namespace xLib
         public static void Broadcast(string key, T value)
         {
             Action<T> current;
-            if (table.TryGetValue(key, out current))
+            if (table.TryGetValue(key, out current) && current != null)
                 current(value);
         }
         #endregion
