@@ -68,6 +68,7 @@ namespace xLib.Tool.Transforms
         {
             acceleration = (velocity - velocityPrevious) / MnTime.fixedDeltaTime;
             velocityPrevious = velocity;
+            accelerationSmooth = Vector3.Lerp(accelerationSmooth, acceleration, valueLerp * MnTime.fixedDeltaTime);
 
             accelerationLocal = transform.InverseTransformDirection(acceleration);
             accelerationLocalSmooth = Vector3.Lerp(accelerationLocalSmooth, accelerationLocal, valueLerp * MnTime.fixedDeltaTime);

@@ -53,7 +53,8 @@ namespace xLib.Tests
             var probe = new TcpListener(IPAddress.Loopback, 0); probe.Start();
             string url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/"; probe.Stop();
             string region = PreciseLocale.GetRegion(), xml = "<o><DEFAULT><v>0</v></DEFAULT><" + region + "><v>1</v><v>0</v></" + region + "></o>";
-            int bad = 0;
+            var pages = new Dictionary<string, string> { ["/ok"] = xml, ["/big"] = "<o><DEFAULT><v>300</v></DEFAULT></o>" };
+            int bad = 0, broken = 0;
             var http = new HttpListener(); http.Prefixes.Add(url); http.Start();
             new Thread(() =>
             {
@@ -61,31 +62,34 @@ namespace xLib.Tests
                 {
                     while (true)
                     {
-                        var c = http.GetContext(); bool ok = c.Request.Url.AbsolutePath == "/ok";
+                        var c = http.GetContext(); bool ok = pages.TryGetValue(c.Request.Url.AbsolutePath, out var page);
                         if (!ok) Interlocked.Increment(ref bad);
+                        else if (page != xml) Interlocked.Increment(ref broken);
                         c.Response.StatusCode = ok ? 200 : 500;
-                        c.Response.OutputStream.Write(Encoding.UTF8.GetBytes(ok ? xml : "")); c.Response.Close();
+                        c.Response.OutputStream.Write(Encoding.UTF8.GetBytes(ok ? page : "")); c.Response.Close();
                     }
                 }
                 catch (Exception) { }
             }) { IsBackground = true }.Start();
 
-            AdvertEmpty a = null, b = null; xAdvert inter = null, rewarded = null; MnAdvert mn = null;
+            AdvertEmpty a = null, b = null; xAdvert inter = null, rewarded = null, big = null; MnAdvert mn = null;
             Run(() =>
             {
-                Ids("Order", url + "ok?", "Bad", url + "bad?", "R", "1_2");
+                Ids("Order", url + "ok?", "Bad", url + "bad?", "R", "1_2", "Big", url + "big?");
                 a = Ad<AdvertEmpty>("A"); b = Ad<AdvertEmpty>("B");
                 inter = Helper.Add<xAdvert>(); inter.key = "Order"; inter.advert = new AdvertBase[] { a, b };
+                big = Helper.Add<xAdvert>(); big.key = "Big"; big.indexOrder = new List<byte> { 0 }; big.advert = new AdvertBase[] { Ad<AdvertEmpty>("E") };
                 rewarded = Helper.Add<xAdvert>(); rewarded.key = "Bad"; rewarded.indexOrder = new List<byte> { 0 };
                 rewarded.advert = new AdvertBase[] { Ad<FacebookAdsRewarded>("R") };
                 mn = Helper.Add<MnAdvert>(); mn.interstitial = inter; mn.rewarded = rewarded;
             });
-            for (int i = 0; i < 500 && (bad < 2 || inter.indexOrder.Count < 2); i++) { EngineHost.Step(); Thread.Sleep(5); }
+            for (int i = 0; i < 500 && (bad < 2 || broken < 2 || inter.indexOrder.Count < 2); i++) { EngineHost.Step(); Thread.Sleep(5); }
             for (int i = 0; i < 10; i++) { EngineHost.Step(); Thread.Sleep(10); }
             http.Stop();
             Assert.Equal(new byte[] { 1, 0 }, inter.indexOrder);
             Assert.Equal(2, bad);
             Assert.Equal(new byte[] { 0 }, rewarded.indexOrder);
+            Assert.Equal(new byte[] { 0 }, big.indexOrder);
 
             string shown = ""; int[] n = new int[3];
             a.onShow.AddListener(() => shown += "A"); b.onShow.AddListener(() => shown += "B");

@@ -148,6 +148,8 @@ namespace xLib.Tests
             EngineHost.Step(3); Assert.Equal("w", Log());
             w.OnWait(0.05f); w.CancelWaiting();
             EngineHost.Step(5); Assert.Equal("", Log());
+            w.OnWait(0.05f); w.gameObject.SetActive(false); w.gameObject.SetActive(true); w.OnWait(0.05f);
+            EngineHost.Step(5); Assert.Equal("w", Log());
         }
 
         [Fact]
@@ -224,7 +226,7 @@ namespace xLib.Tests
             {
                 Assert.Null(StSerializer.Deserialize(new byte[] { 1, 2, 3 }));
                 StSerializer.TryDeserialize(ref q, new byte[] { 1 });
-                StSerializer.Serialize(new Texture2D(1, 1));
+                Assert.Null(StSerializer.Serialize(new Texture2D(1, 1)));
             });
             Assert.Equal(-3, q.i);
             Assert.Contains("Fail Deserialize", text); Assert.Contains("Fail Serialize", text);
@@ -235,10 +237,9 @@ namespace xLib.Tests
         {
             var data = new byte[] { 1, 2, 3 };
             StPlayerPrefs.Set("k", data); Assert.Equal(data, StPlayerPrefs.Get("k"));
-            StPlayerPrefs.DeleteAll();
-            Assert.False(File.Exists(Path.Combine(Application.persistentDataPath, "k.dat")));
+            File.Delete(Path.Combine(Application.persistentDataPath, "k.dat"));
             Assert.Equal(data, StPlayerPrefs.Get("k"));
-            PlayerPrefs.DeleteAll(); Assert.Null(StPlayerPrefs.Get("k"));
+            StPlayerPrefs.DeleteAll(); Assert.Null(StPlayerPrefs.Get("k"));
 
             var set = Helper.Add<PlayerPrefsSetBool>(); var get = Helper.Add<PlayerPrefsGetBool>();
             set.key = get.key = "b"; get.value = true;

@@ -160,6 +160,9 @@ namespace xLib.Tests
             MnTurnMatch.infoMatch.onlineProfile[1].score = 12;
             MnTurnMatch.infoMatch.onlineProfile[1].Refresh();
             Assert.Equal("12", other.score.text);
+            other.gameObject.SetActive(false); other.gameObject.SetActive(true);
+            Object.DestroyImmediate(other.gameObject);
+            Assert.Single(MnTurnMatch.infoMatch.onlineProfile[1].onRefresh.GetInvocationList());
 
             var open = ProfileUI(2);
             Assert.Equal("Waiting...", open.nick.text);

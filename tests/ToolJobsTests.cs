@@ -87,7 +87,7 @@ namespace xLib.Tests
             // Velocity grows by 0.5 a step: 2 after four steps, acceleration 25 (local z: the car faces +x).
             Near(V(2, 0, 0), rigid.velocity); Near(V(0, 0, 2), rigid.velocityLocal); Near(V(0, 0, 25), rigid.accelerationLocal);
             float smooth = 25 * (1 - (float)System.Math.Pow(1 - 4 * 0.02, 4));
-            Near(V(0, 0, smooth), rigid.accelerationLocalSmooth); Near(V(0, 0, smooth * 0.01f), body.localPosition);
+            Near(V(0, 0, smooth), rigid.accelerationLocalSmooth); Near(V(smooth, 0, 0), rigid.accelerationSmooth); Near(V(0, 0, smooth * 0.01f), body.localPosition);
             Assert.True(body.localRotation == Quaternion.Euler(0, 0, smooth));
             Assert.Equal(smooth * 2, z, 3);
             MnTime.SetPause(true); car.position = V(100, 0, 0); Step(2, 0.01f);
@@ -103,7 +103,7 @@ namespace xLib.Tests
             {
                 Transform world = Child(parent), local = Child(parent), place = Child(parent);
                 world.localEulerAngles = local.localEulerAngles = V(0, 30, 0);
-                place.localPosition = V(15, -15, 0.5f);
+                place.localPosition = V(200, -15, 0.5f);
                 foreach (Component c in new Component[] { Add<ClampEuler>(world.gameObject), Add<ClampLocalEuler>(local.gameObject), Add<ClampLocalPosition>(place.gameObject) })
                 {
                     var type = c.GetType();
@@ -114,7 +114,7 @@ namespace xLib.Tests
                 bool on = flag != null;
                 Assert.True(world.rotation == Quaternion.Euler(0, on ? 10 : 50, 0), flag);
                 Assert.True(local.localRotation == Quaternion.Euler(0, on ? 10 : 30, 0), flag);
-                Near(on ? V(10, -10, 0.5f) : V(15, -15, 0.5f), place.localPosition);
+                Near(on ? V(10, -10, 0.5f) : V(200, -15, 0.5f), place.localPosition);
             }
         }
 
@@ -219,12 +219,12 @@ namespace xLib.Tests
             all[1].multiplier = 100; all[3].multiplier = 90; all[5].nameAxis = "Down"; all[5].isAbs = true;
             ((VisionalizeScale)all[4]).vectorMax = V(2, 2, 2);
             var stick = Add<VisionalizeJoystick>();
-            stick.nameAxisX = stick.nameAxisY = "Full"; stick.multiplier = 2;
+            stick.nameAxisX = stick.nameAxisY = "Full"; stick.multiplier = 2; stick.lerpSpeed = 25;
             Step();
             Near(V(0.5f, 0.5f, 50), V(image.fillAmount, slider.value, ((RectTransform)go.transform).sizeDelta.y));
             Assert.Equal(45, all[3].transform.localEulerAngles.z, 2);
             Near(Vector3.one, all[4].transform.localScale); Near(V(0, 0.5f, 0), all[5].transform.localPosition);
-            Near(V(1.4142f, 1.4142f, 0), stick.transform.localPosition);
+            Near(V(0.7071f, 0.7071f, 0), stick.transform.localPosition);
 
             var drag = Add<OnPointerDrag>();
             float dx = 1, dy = 1;

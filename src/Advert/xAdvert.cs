@@ -69,20 +69,27 @@ namespace xLib.Advert
             yield return www;
             if (www.error == null)
             {
-                XmlDocument doc = new XmlDocument();
-                doc.LoadXml(www.text);
-
-                // The DEFAULT entry is applied first and the region entry second, so a matching
-                // region overrides the default and a missing one leaves it in place.
-                UseXmlNodeList(doc.GetElementsByTagName("DEFAULT"));
-
-                string region = "DEFAULT";
+                // A list that can't be read counts as a failed fetch.
+                try
                 {
-                    region = PreciseLocale.GetRegion();
-                }
-                UseXmlNodeList(doc.GetElementsByTagName(region));
+                    XmlDocument doc = new XmlDocument();
+                    doc.LoadXml(www.text);
 
-                isXmlSuccess = true;
+                    // The DEFAULT entry is applied first and the region entry second, so a matching
+                    // region overrides the default and a missing one leaves it in place.
+                    UseXmlNodeList(doc.GetElementsByTagName("DEFAULT"));
+
+                    string region = "DEFAULT";
+                    {
+                        region = PreciseLocale.GetRegion();
+                    }
+                    UseXmlNodeList(doc.GetElementsByTagName(region));
+
+                    isXmlSuccess = true;
+                }
+                catch (System.Exception)
+                {
+                }
             }
             www.Dispose();
             www = null;
@@ -92,22 +99,25 @@ namespace xLib.Advert
         }
         void UseXmlNodeList(XmlNodeList nodeList)
         {
-            // An absent tag leaves indexOrder untouched, so the earlier order stays in effect.
-            if (nodeList.Count == 0)
+            // An absent tag, or one without values, leaves indexOrder untouched, so the earlier
+            // order stays in effect.
+            if (nodeList.Count == 0 || nodeList.Item(0).SelectNodes("v").Count == 0)
             {
                 return;
             }
 
-            indexOrder.Clear();
+            List<byte> order = new List<byte>();
             {
                 XmlNodeList list = nodeList.Item(0).SelectNodes("v");
                 for (int i = 0; i < list.Count; i++)
                 {
                     // Each value is an index into advert; byte.Parse throws on text outside 0 to
-                    // 255.
-                    indexOrder.Add(byte.Parse(list[i].InnerText));
+                    // 255, and then the earlier order stays.
+                    order.Add(byte.Parse(list[i].InnerText));
                 }
             }
+            indexOrder.Clear();
+            indexOrder.AddRange(order);
         }
 
         void OnTryLoadFinish()

@@ -36,6 +36,13 @@ namespace xLib.Multi
             OnRefresh();
         }
 
+        void OnDisable()
+        {
+            if (onlineProfile != null) {
+                onlineProfile.onRefresh -= OnRefresh;
+            }
+        }
+
         void OnRefresh()
         {
             score.text = onlineProfile.score.ToString("F0");

@@ -31,6 +31,8 @@ namespace xLib.Save
         {
             var di = new DirectoryInfo( Application.persistentDataPath );
             di.Delete( true );
+            di.Create();
+            PlayerPrefs.DeleteAll();
         }
     }
 }

@@ -266,6 +266,12 @@ namespace xLib.UnityEvents
             StartCoroutine(Wait(delay));
         }
 
+        // Deactivation stops the wait's coroutine, so nothing is waiting any more.
+        void OnDisable()
+        {
+            isWaiting = false;
+        }
+
         /// <summary>
         /// Stops every coroutine on this component, so all pending waits are dropped.
         /// </summary>

@@ -24,6 +24,7 @@ namespace xLib.UnityEvents
 
         private void OnDestroy()
         {
+            Register(false);
         }
 
         private void Register(bool value)
@@ -35,6 +36,8 @@ namespace xLib.UnityEvents
 
             if (value)
                 GetComponent<xCollider>().onCollider += OnColliderStatus;
+            else if (GetComponent<xCollider>())
+                GetComponent<xCollider>().onCollider -= OnColliderStatus;
         }
 
         /// <summary>

@@ -24,7 +24,7 @@ namespace xLib.Visionalize {
             // sets the travel.
             vector = UnityEngine.Vector2.ClampMagnitude(rawVector, 1) * multiplier;
             vectorSmooth = UnityEngine.Vector2.Lerp(vectorSmooth, vector, lerpSpeed * UnityEngine.Time.deltaTime);
-            transform.localPosition = vector;
+            transform.localPosition = vectorSmooth;
         }
     }
 }

@@ -1,6 +1,7 @@
 // Stand-in for the Google Mobile Ads SDK (GoogleMobileAds.Api), written from its callers in src/
 // (GoogleAdsBanner, GoogleAdsHelper, GoogleAdsInterstitial, GoogleAdsRewarded). A request for a
-// non-empty ad unit id loads, an empty one fails; a show closes the ad, a rewarded one rewards first.
+// non-empty ad unit id loads, an empty one fails; a show closes the ad, a rewarded one rewards first;
+// an interstitial is used once.
 // A request that lists this device (SystemInfo.deviceUniqueIdentifier, upper-cased) gets a test ad,
 // whose reward type is "test". Banner taps (opening, closing, leaving) need a user.
 using System;
@@ -54,12 +55,14 @@ namespace GoogleMobileAds.Api
         public void Destroy() { destroyed = true; loaded = false; }
     }
 
+    /// <summary>Used once: after its show it loads no more.</summary>
     public class InterstitialAd : AdBase
     {
         readonly string adUnitId;
+        bool shown;
         public InterstitialAd(string adUnitId) { this.adUnitId = adUnitId; }
-        public void LoadAd(AdRequest request) { Load(request, adUnitId); }
-        public void Show() { Close(null); }
+        public void LoadAd(AdRequest request) { Load(request, shown ? null : adUnitId); }
+        public void Show() { shown |= loaded; Close(null); }
     }
 
     public class RewardBasedVideoAd : AdBase

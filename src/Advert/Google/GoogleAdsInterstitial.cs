@@ -44,6 +44,9 @@ namespace xLib.Advert.Google
 
 		private void OnClose(object sender, System.EventArgs args)
 		{
+			// An interstitial ad is shown once: a fresh one takes the next load.
+			Register(false);
+			Register(true);
 			OnCloseBase();
 		}
 		

@@ -12,7 +12,7 @@ namespace xLib.Serialization.Generic
     public static class StSerializer
     {
         /// <summary>
-        /// Serialize the specified source.
+        /// Serialize the specified source; null when it can't be.
         /// </summary>
         public static byte[] Serialize( object source )
         {
@@ -23,6 +23,7 @@ namespace xLib.Serialization.Generic
                 bf.Serialize( ms, source );
             } catch {
                 UnityEngine.Debug.LogWarning( "Fail Serialize" );
+                return null;
             }
             
             ms.Close();

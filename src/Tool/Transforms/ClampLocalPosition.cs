@@ -25,11 +25,11 @@ namespace xLib.Tool.Transforms {
         }
 
         /// <summary>
-        /// Local position goes through MathVector3.ClampAngle with min and max; runs only from
-        /// ticked callbacks or a direct Work call.
+        /// Local position is clamped per axis to min and max; runs only from ticked callbacks or a
+        /// direct Work call.
         /// </summary>
         public void Work() {
-            transform.localPosition = xLib.Math.MathVector3.ClampAngle(transform.localPosition, min, max);
+            transform.localPosition = UnityEngine.Vector3.Min(UnityEngine.Vector3.Max(transform.localPosition, min), max);
         }
     }
 }
