@@ -99,9 +99,8 @@ namespace xLib.Advert
         }
         void UseXmlNodeList(XmlNodeList nodeList)
         {
-            // An absent tag, or one without values, leaves indexOrder untouched, so the earlier
-            // order stays in effect.
-            if (nodeList.Count == 0 || nodeList.Item(0).SelectNodes("v").Count == 0)
+            // An absent tag leaves indexOrder untouched, so the earlier order stays in effect.
+            if (nodeList.Count == 0)
             {
                 return;
             }
@@ -115,6 +114,11 @@ namespace xLib.Advert
                     // 255, and then the earlier order stays.
                     order.Add(byte.Parse(list[i].InnerText));
                 }
+            }
+            // So does a tag without values.
+            if (order.Count == 0)
+            {
+                return;
             }
             indexOrder.Clear();
             indexOrder.AddRange(order);
