@@ -25,8 +25,8 @@ static class Match
         service.HostAccount("Player", new Texture2D(64, 64).EncodeToPNG());
         service.HostPlayer("Opponent", new Texture2D(32, 32).EncodeToPNG());
 
-        Singleton<MnSocial>.ins.Login();
-        var profile = Singleton<MnSocial>.ins.profile;
+        MnSocial.ins.Login();
+        var profile = MnSocial.ins.profile;
         Debug.Log("Signed in: " + profile.Name + ", photo " + profile.Texture.width + "x" + profile.Texture.height);
 
         MnTurnMatch.onMatchStart  += () => Debug.Log("Match started: " + MnTurnMatch.match.MatchId);

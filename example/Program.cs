@@ -24,12 +24,12 @@ static class Program
         loadLevel.GetComponent<AnalyticsHelper>().LogScreen("Menu");
         Debug.Log("Localized text: " + textWaiting.text + "; cash text: " + textCash.text);
 
-        Singleton<MnSave>.ins.player.Cash += 25;
+        MnSave.ins.player.Cash += 25;
         Debug.Log("Cash text after a reward: " + textCash.text);
 
         var reset = textCash.gameObject.AddComponent<ButtonReset>();
         reset.TryReset();
-        var popup = Singleton<MnPopup>.ins;
+        var popup = MnPopup.ins;
         Debug.Log("Popup: " + popup.window.activeSelf + " " + popup.textHeaderWindow.text + ": " + popup.textInfoWindow.text);
         popup.CloseWindow();
 
@@ -39,7 +39,7 @@ static class Program
         MnLoader.onLevelLoadFinishLate += () => Debug.Log("Loaded: " + SceneManager.GetActiveScene().name);
         loadLevel.Load("Level");
         EngineHost.Step(3);
-        Debug.Log("Managers kept: " + (Singleton<MnSave>.ins != null) + "; menu text gone: " + (textCash == null));
+        Debug.Log("Managers kept: " + (MnSave.ins != null) + "; menu text gone: " + (textCash == null));
         Application.Quit();
     }
 

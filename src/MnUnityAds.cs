@@ -18,7 +18,7 @@ namespace xLib
 			Debug.Log("Init MnUnityAds");
 			
 			// Test mode follows the device flag in MnSystemInfo.
-			Advertisement.Initialize(MnIdPlatform.GetIdPlatform(key), Singleton<MnSystemInfo>.ins.isTestDevice);
+			Advertisement.Initialize(MnIdPlatform.GetIdPlatform(key), MnSystemInfo.ins.isTestDevice);
 		}
 	}
 }

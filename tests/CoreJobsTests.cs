@@ -98,8 +98,8 @@ namespace xLib.Tests
 
             var pause = Helper.Add<SetPause>();
             pause.Set(true); pause.Set(true); pause.Set(false);
-            Singleton<MnSystemInfo>.ins.isTestDevice = false;
-            var save = Singleton<MnSave>.ins;
+            MnSystemInfo.ins.isTestDevice = false;
+            var save = MnSave.ins;
             save.player.Cash = 5; save.player.Level = 2; save.profile.Name = "Bob";
             save.profile.Sprite = Sprite.Create(new Texture2D(1, 1) { name = "me" }, new Rect(0, 0, 1, 1), Vector2.zero);
             Assert.Equal("pTrue pT pFalse pF tFalse tF c5 C5 l2 L2 nBob sme", Log());
@@ -263,7 +263,7 @@ namespace xLib.Tests
                 popup.textInfoWindow = Helper.Add<Text>("info");
             });
             var reset = Helper.Add<ButtonReset>();
-            Singleton<MnSave>.ins.player.Cash = 7;
+            MnSave.ins.player.Cash = 7;
             reset.TryReset();
             Assert.Equal("True Warning|All data will be deleted. Continue?", popup.window.activeSelf + " " + popup.textHeaderWindow.text + "|" + popup.textInfoWindow.text);
             popup.CloseWindow();
@@ -274,7 +274,7 @@ namespace xLib.Tests
             Assert.True(!popup.window.activeSelf && File.Exists(saved)); // saved on quit
             EngineHost.Reset(); // next start, same data
             Helper.Scene(() => Helper.Add<MnSave>("save"));
-            Assert.Equal(0, Singleton<MnSave>.ins.player.Cash);
+            Assert.Equal(0, MnSave.ins.player.Cash);
             Assert.False(File.Exists(saved) || PlayerPrefs.HasKey("xResetAll"));
         }
 
@@ -295,9 +295,9 @@ namespace xLib.Tests
             Func<string> texts = () => loc.text + " " + fmt.text + " " + pat.text;
             EngineHost.Step();
             Assert.Equal("Waiting... <Waiting...> a-b", texts());
-            Singleton<MnLocalize>.ins.SetLanguage("None");
+            MnLocalize.ins.SetLanguage("None");
             Assert.Equal("Waiting <Waiting> a-b", texts());
-            Singleton<MnLocalize>.ins.SetLanguage("English");
+            MnLocalize.ins.SetLanguage("English");
             loc.GetComponent<LocalizeText>().SetKey("AllDataWillBeDeleted");
             Assert.Equal("Waiting...", loc.text);
             loc.gameObject.SetActive(false); loc.gameObject.SetActive(true);

@@ -15,7 +15,7 @@ namespace xLib.Tests
             var second = Helper.Add<MnTime>();
             EngineHost.Step();
 
-            Assert.Same(first, Singleton<MnTime>.ins);
+            Assert.Same(first, MnTime.ins);
             Assert.False(second.gameObject);
             Assert.True(first.gameObject);
         }

@@ -6,17 +6,17 @@ namespace xLib.Tool
     {
         public void LogScreen(string screenName)
         {
-            Singleton<MnAnalytics>.ins.LogScreen(screenName);
+            MnAnalytics.ins.LogScreen(screenName);
         }
 
         public void LogEvent(string eventName, string parameterName, string parameterValue)
         {
-            Singleton<MnAnalytics>.ins.LogEvent(eventName, parameterName, parameterValue);
+            MnAnalytics.ins.LogEvent(eventName, parameterName, parameterValue);
         }
 
         public void LogEvent(string eventName, string parameterName, int parameterValue)
         {
-            Singleton<MnAnalytics>.ins.LogEvent(eventName, parameterName, parameterValue);
+            MnAnalytics.ins.LogEvent(eventName, parameterName, parameterValue);
         }
     }
 }

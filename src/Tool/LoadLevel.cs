@@ -8,12 +8,12 @@ namespace xLib.Tool
         public void Load(int level)
         {
             // The extra argument true is passed on to MnLoader unchanged.
-            Singleton<MnLoader>.ins.LoadLevel(level, true);
+            MnLoader.ins.LoadLevel(level, true);
         }
 
         public void Load(string level)
         {
-            Singleton<MnLoader>.ins.LoadLevel(level, true);
+            MnLoader.ins.LoadLevel(level, true);
         }
     }
 }

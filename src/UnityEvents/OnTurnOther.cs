@@ -11,7 +11,7 @@ namespace xLib.UnityEvents
         { 
             // A variant of 0 matches all matches; otherwise it must equal the MnTurnMatch
             // singleton's variant to fire.
-            if (variant == 0 || variant == Singleton<MnTurnMatch>.ins.variant)
+            if (variant == 0 || variant == MnTurnMatch.ins.variant)
             {
                 onCondition.Invoke(); 
             }

@@ -11,7 +11,7 @@ namespace xLib.UnityEvents
         { 
             // Variant 0 reacts to every match; any other value only when it equals the MnTurnMatch
             // singleton's variant.
-            if (variant == 0 || variant == Singleton<MnTurnMatch>.ins.variant)
+            if (variant == 0 || variant == MnTurnMatch.ins.variant)
             {
                 onCondition.Invoke(); 
             }

@@ -21,16 +21,16 @@ namespace xLib.xSocial
         {
             string id = MnIdPlatform.GetIdPlatform( key );
 
-            if (Application.platform == RuntimePlatform.IPhonePlayer) { Singleton<MnGameCenter>.ins.ShowAchievementsUI( id ); }
-            else                                                      { Singleton<MnPlayService>.ins.ShowAchievementsUI( id ); }
+            if (Application.platform == RuntimePlatform.IPhonePlayer) { MnGameCenter.ins.ShowAchievementsUI( id ); }
+            else                                                      { MnPlayService.ins.ShowAchievementsUI( id ); }
         }
 
         public void ShowLeaderBoard(string key)
         {
             string id = MnIdPlatform.GetIdPlatform( key );
 
-            if (Application.platform == RuntimePlatform.IPhonePlayer) { Singleton<MnGameCenter>.ins.ShowLeaderboardUI( id ); }
-            else                                                      { Singleton<MnPlayService>.ins.ShowLeaderboardUI( id ); }
+            if (Application.platform == RuntimePlatform.IPhonePlayer) { MnGameCenter.ins.ShowLeaderboardUI( id ); }
+            else                                                      { MnPlayService.ins.ShowLeaderboardUI( id ); }
         }
         #endregion
 
@@ -55,7 +55,7 @@ namespace xLib.xSocial
 
         public void OnClick()
         {
-            Singleton<MnSocial>.ins.ShowAchievement( key );
+            MnSocial.ins.ShowAchievement( key );
         }
     }
 
@@ -65,7 +65,7 @@ namespace xLib.xSocial
 
         public void OnClick()
         {
-            Singleton<MnSocial>.ins.ShowLeaderBoard( key );
+            MnSocial.ins.ShowLeaderBoard( key );
         }
     }
 
@@ -73,7 +73,7 @@ namespace xLib.xSocial
     {
         public void OnClick()
         {
-            Singleton<MnSocial>.ins.Login();
+            MnSocial.ins.Login();
         }
     }
 }

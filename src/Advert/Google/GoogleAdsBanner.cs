@@ -120,8 +120,8 @@ namespace xLib.Advert.Google
 			// and a device flagged in MnSystemInfo is added by its upper-cased id.
 			request = new AdRequest.Builder().Build();
 			request.TestDevices.Add("SIMULATOR");
-			if (Singleton<MnSystemInfo>.ins.isTestDevice)
-				request.TestDevices.Add(Singleton<MnSystemInfo>.ins.idDevice.ToUpper());
+			if (MnSystemInfo.ins.isTestDevice)
+				request.TestDevices.Add(MnSystemInfo.ins.idDevice.ToUpper());
 			
 			advertisement.LoadAd(request);
 		}

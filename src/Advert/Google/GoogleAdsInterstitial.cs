@@ -55,8 +55,8 @@ namespace xLib.Advert.Google
 		{
 			request = new AdRequest.Builder().Build();
 			request.TestDevices.Add("SIMULATOR");
-			if (Singleton<MnSystemInfo>.ins.isTestDevice)
-				request.TestDevices.Add(Singleton<MnSystemInfo>.ins.idDevice.ToUpper());
+			if (MnSystemInfo.ins.isTestDevice)
+				request.TestDevices.Add(MnSystemInfo.ins.idDevice.ToUpper());
 			
 			advert.LoadAd(request);
 		}

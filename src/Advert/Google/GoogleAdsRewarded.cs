@@ -58,8 +58,8 @@ namespace xLib.Advert.Google
 		{
 			request = new AdRequest.Builder().Build();
 			request.TestDevices.Add("SIMULATOR");
-			if (Singleton<MnSystemInfo>.ins.isTestDevice)
-				request.TestDevices.Add(Singleton<MnSystemInfo>.ins.idDevice.ToUpper());
+			if (MnSystemInfo.ins.isTestDevice)
+				request.TestDevices.Add(MnSystemInfo.ins.idDevice.ToUpper());
 			
 			// The unit id goes with each load, since the shared instance is not bound to one.
 			advert.LoadAd(request, idPlatform);

@@ -18,9 +18,9 @@ namespace xLib.Tool.Button
                 OnAccept();
             };
 
-            Singleton<MnPopup>.ins.ShowWindow();
-            Singleton<MnPopup>.ins.textHeaderWindow.text = MnLocalize.Get( "Warning" );
-            Singleton<MnPopup>.ins.textInfoWindow.text = MnLocalize.Get( "AllDataWillBeDeleted" );
+            MnPopup.ins.ShowWindow();
+            MnPopup.ins.textHeaderWindow.text = MnLocalize.Get( "Warning" );
+            MnPopup.ins.textInfoWindow.text = MnLocalize.Get( "AllDataWillBeDeleted" );
         }
         
         /// <summary>

@@ -22,7 +22,7 @@ namespace xLib.Tool.EventEngine
             {
                 SvPlayer.onCash += OnCall;
                 // Sends the current cash on registration, as well as later changes.
-                OnCall(Singleton<MnSave>.ins.player.Cash);
+                OnCall(MnSave.ins.player.Cash);
             }
             else
                 SvPlayer.onCash -= OnCall;

@@ -22,7 +22,7 @@ namespace xLib.Tool.EventEngine
             {
                 SvPlayer.onLevel += OnCall;
                 // Sends the current level on registration, as well as later changes.
-                OnCall(Singleton<MnSave>.ins.player.Level);
+                OnCall(MnSave.ins.player.Level);
             }
             else
                 SvPlayer.onLevel -= OnCall;

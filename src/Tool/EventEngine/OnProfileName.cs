@@ -20,7 +20,7 @@ namespace xLib.Tool.EventEngine
             {
                 SvProfile.onName += OnCall;
                 // Sends the current name on registration.
-                OnCall(Singleton<MnSave>.ins.profile.Name);
+                OnCall(MnSave.ins.profile.Name);
             }
             else
                 SvProfile.onName -= OnCall;

@@ -20,7 +20,7 @@ namespace xLib.Tool.EventEngine
             {
                 SvProfile.onSprite += OnCall;
                 // Sends the current sprite on registration.
-                OnCall(Singleton<MnSave>.ins.profile.Sprite);
+                OnCall(MnSave.ins.profile.Sprite);
             }
             else
                 SvProfile.onSprite -= OnCall;

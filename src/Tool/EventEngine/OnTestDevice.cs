@@ -27,7 +27,7 @@ namespace xLib.Tool.EventEngine
             {
                 MnSystemInfo.onTestDevice += OnCall;
                 // Sends the current test-device flag on registration, as well as later changes.
-                OnCall(Singleton<MnSystemInfo>.ins.isTestDevice);
+                OnCall(MnSystemInfo.ins.isTestDevice);
             }
             else
                 MnSystemInfo.onTestDevice -= OnCall;

@@ -11,9 +11,9 @@ namespace xLib.Google.PlayGames.MultiTurn
         
         public void OnClick()
         {
-            Singleton<MnTurnMatch>.ins.variant = variant;
-            Singleton<MnTurnMatch>.ins.minOpponent = minOpponent;
-            Singleton<MnTurnMatch>.ins.maxOpponent = maxOpponent;
+            MnTurnMatch.ins.variant = variant;
+            MnTurnMatch.ins.minOpponent = minOpponent;
+            MnTurnMatch.ins.maxOpponent = maxOpponent;
             MnTurnMatch.CreateNewMatch();
         }
     }
