@@ -21,7 +21,7 @@ namespace xLib
             Debug.Log(keys);
             //  Adcolony-id,Adcolony-Splash,Adcolony-Rewarded
             AdColony.Configure(keys, MnIdPlatform.GetIdPlatform("Adcolony-id"),
-                new string[2] {
+                new string[] {
              MnIdPlatform.GetIdPlatform ("Adcolony-Splash"),
             MnIdPlatform.GetIdPlatform ("Adcolony-Rewarded")
                 }

@@ -82,7 +82,7 @@ namespace xLib.Serialization.Generic
         public static void TryGetFloat( this SerializationInfo info, string key, ref float target )
         {
             try {
-                target = ( float )info.GetSingle( key );
+                target = info.GetSingle( key );
             } catch {
                 UnityEngine.Debug.LogWarning( "TryGetFloat: " + key );
             }
@@ -97,7 +97,7 @@ namespace xLib.Serialization.Generic
         public static void TryGetLong( this SerializationInfo info, string key, ref long target )
         {
             try {
-                target = ( long )info.GetInt64( key ); 
+                target = info.GetInt64( key );
             } catch {
                 UnityEngine.Debug.LogWarning( "TryGetLong: " + key );
             }

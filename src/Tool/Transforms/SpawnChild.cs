@@ -14,7 +14,7 @@ namespace xLib.Tool.Transforms {
             // Removes the previous instance first, so repeated Spawn keeps one child;
             // DestroyImmediate lets the editor menu use it.
             Destroy();
-            temp = UnityEngine.Object.Instantiate(prefab) as UnityEngine.GameObject;
+            temp = UnityEngine.Object.Instantiate(prefab);
             temp.transform.SetParent(transform);
             temp.transform.Reset(true);
         }

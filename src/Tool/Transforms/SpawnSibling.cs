@@ -14,7 +14,7 @@ namespace xLib.Tool.Transforms {
             // Removes the previous instance first, so repeated Spawn keeps one copy;
             // DestroyImmediate works from the editor menu.
             Destroy();
-            temp = UnityEngine.Object.Instantiate(prefab) as UnityEngine.GameObject;
+            temp = UnityEngine.Object.Instantiate(prefab);
             // Local values are copied after parenting so the copy matches this object under the
             // shared parent; a root object gets a root copy.
             temp.transform.SetParent(transform.parent);
