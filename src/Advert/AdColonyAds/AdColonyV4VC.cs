@@ -4,9 +4,6 @@ namespace xLib.Advert.AdColonyAds
 {
     public class AdColonyV4VC : AdvertBase
     {
-        public AdColonyV4VC()
-        {
-        }
         /// <summary>
         /// Availability is subscribed before the first read, so a change that lands between the two
         /// calls still updates the loaded state.

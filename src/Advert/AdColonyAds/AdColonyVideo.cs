@@ -4,9 +4,6 @@ namespace xLib.Advert.AdColonyAds
 {
     public class AdColonyVideo : AdvertBase
     {
-        public AdColonyVideo()
-        {
-        }
         protected override void Register(bool value)
         {
             if (value)

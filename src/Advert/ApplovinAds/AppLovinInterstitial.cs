@@ -8,9 +8,6 @@ namespace xLib.Advert.ApplovinAds
     /// </summary>
     public class AppLovinInterstitial : AdvertBase
     {
-        public AppLovinInterstitial()
-        {
-        }
         protected override void Register(bool value)
         {
             if (value)

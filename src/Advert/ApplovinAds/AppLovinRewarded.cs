@@ -7,9 +7,6 @@ namespace xLib.Advert.ApplovinAds
     /// </summary>
     public class AppLovinRewarded : AdvertBase
     {
-        public AppLovinRewarded()
-        {
-        }
         protected override void Register(bool value)
         {
             if (value)

@@ -9,10 +9,6 @@ namespace xLib.Advert.ChartboostAds
     /// </summary>
     public class ChartboostInterstitial : AdvertBase
     {
-
-        public ChartboostInterstitial()
-        {
-        }
         protected override void Register(bool value)
         {
             if (value)

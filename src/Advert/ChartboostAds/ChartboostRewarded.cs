@@ -9,9 +9,6 @@ namespace xLib.Advert.ChartboostAds
     /// </summary>
     public class ChartboostRewarded : AdvertBase
     {
-        public ChartboostRewarded()
-        {
-        }
         protected override void Register(bool value)
         {
             if (value)

@@ -10,10 +10,6 @@ namespace xLib.Advert.FacebookAds
     public class FacebookAdsInterstitial : AdvertBase
     {        
         InterstitialAd advert;
-        public FacebookAdsInterstitial()
-        {
-
-        }
         protected override void Register(bool value)
         {
             if (value)
