@@ -12,8 +12,8 @@ namespace xLib.Tool
             Resources.UnloadUnusedAssets();
             for (int i = 0; i < paths.Length; i++)
             {
-                var x = Resources.LoadAll(paths[i]);
-                Debug.Log("Loaded " + paths[i] + ": " + x.Length);
+                var assets = Resources.LoadAll(paths[i]);
+                Debug.Log("Loaded " + paths[i] + ": " + assets.Length);
             }
         }
 

@@ -10,7 +10,7 @@ namespace xLib.Tool {
             // The current value is the default when key is absent; any stored non-zero counts as
             // true.
             var i = UnityEngine.PlayerPrefs.GetInt(key, value ? 1 : 0);
-            value = (i == 0) ? false : true;
+            value = i != 0;
             // onCondition fires before onTrue or onFalse.
             onCondition.Invoke(value);
             if (value) {

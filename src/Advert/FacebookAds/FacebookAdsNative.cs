@@ -53,7 +53,7 @@ namespace xLib.Advert.FacebookAds
 				advert.RegisterGameObjectForImpression(gameObject, button);
 				
 				advert.NativeAdDidLoad += NativeAdDidLoad;
-				advert.NativeAdDidFailWithError += InterstitialAdDidFailWithError;
+				advert.NativeAdDidFailWithError += NativeAdDidFailWithError;
 				advert.NativeAdWillLogImpression += OnShow;
 				advert.NativeAdDidClick += OnClick;
 				// Finishing click handling is reported through onReward.
@@ -62,7 +62,7 @@ namespace xLib.Advert.FacebookAds
 			else
 			{
 				advert.NativeAdDidLoad -= NativeAdDidLoad;
-				advert.NativeAdDidFailWithError -= InterstitialAdDidFailWithError;
+				advert.NativeAdDidFailWithError -= NativeAdDidFailWithError;
 				advert.NativeAdWillLogImpression -= OnShow;
 				advert.NativeAdDidClick -= OnClick;
 				advert.NativeAdDidFinishHandlingClick -= OnReward;
@@ -80,7 +80,7 @@ namespace xLib.Advert.FacebookAds
 			FillAd();
 		}
 		
-		void InterstitialAdDidFailWithError(string error)
+		void NativeAdDidFailWithError(string error)
 		{
 			Debug.Log(error);
 			OnLoadFail();
