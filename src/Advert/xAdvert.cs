@@ -48,22 +48,15 @@ namespace xLib.Advert
         {
             tryCount++;
 
-            string urlPlatform = string.Empty;
-            {
-                urlPlatform = MnIdPlatform.GetIdPlatform(key);
-            }
+            string urlPlatform = MnIdPlatform.GetIdPlatform(key);
             if (string.IsNullOrEmpty(urlPlatform))
             {
                 yield return null;
             }
 
-            string stamp = string.Empty;
-            {
-                // A random query value is appended so each request differs, which keeps a cached
-                // response from being reused.
-                stamp += "&";
-                stamp += "p=" + Random.Range(1, 1000000);
-            }
+            // A random query value is appended so each request differs, which keeps a cached
+            // response from being reused.
+            string stamp = "&p=" + Random.Range(1, 1000000);
 
             WWW www = new WWW(urlPlatform + stamp);
             yield return www;
@@ -79,10 +72,7 @@ namespace xLib.Advert
                     // region overrides the default and a missing one leaves it in place.
                     UseXmlNodeList(doc.GetElementsByTagName("DEFAULT"));
 
-                    string region = "DEFAULT";
-                    {
-                        region = PreciseLocale.GetRegion();
-                    }
+                    string region = PreciseLocale.GetRegion();
                     UseXmlNodeList(doc.GetElementsByTagName(region));
 
                     isXmlSuccess = true;
@@ -92,7 +82,6 @@ namespace xLib.Advert
                 }
             }
             www.Dispose();
-            www = null;
 
             OnTryLoadFinish();
             yield return null;
@@ -106,14 +95,12 @@ namespace xLib.Advert
             }
 
             List<byte> order = new List<byte>();
+            XmlNodeList list = nodeList.Item(0).SelectNodes("v");
+            for (int i = 0; i < list.Count; i++)
             {
-                XmlNodeList list = nodeList.Item(0).SelectNodes("v");
-                for (int i = 0; i < list.Count; i++)
-                {
-                    // Each value is an index into advert; byte.Parse throws on text outside 0 to
-                    // 255, and then the earlier order stays.
-                    order.Add(byte.Parse(list[i].InnerText));
-                }
+                // Each value is an index into advert; byte.Parse throws on text outside 0 to
+                // 255, and then the earlier order stays.
+                order.Add(byte.Parse(list[i].InnerText));
             }
             // So does a tag without values.
             if (order.Count == 0)
@@ -228,8 +215,6 @@ namespace xLib.Advert
                 else
                 {
                     LoadNext();
-
-                    continue;
                 }
             }
         }
