@@ -52,14 +52,12 @@ namespace xLib
             {
                 xColliderList[i].OnColliderStatus(this, false);
             }
-            {
-                xCollider[] array = new xCollider[xColliderList.Count];
-                xColliderList.CopyTo(array);
+            xCollider[] array = new xCollider[xColliderList.Count];
+            xColliderList.CopyTo(array);
 
-                for (int i = 0; i < array.Length; i++)
-                {
-                    OnColliderStatus(array[i], false);
-                }
+            for (int i = 0; i < array.Length; i++)
+            {
+                OnColliderStatus(array[i], false);
             }
         }
 
